@@ -1,0 +1,12 @@
+namespace AssemblyCSharp
+{
+	/// <summary>
+	/// Holds no state or behaviour; only a parameterless constructor.
+	/// </summary>
+	public class Name
+	{
+		public Name ()
+		{
+		}
+	}
+}

@@ -68,8 +68,8 @@ public class FPSWeaponManager : MonoBehaviour
 
         _ready = false;
         int localW = _currentSelectedWeapon;
-        // Stepping back from index 0 wraps to index 3.
-        localW = localW - 1 < 0 ? 3 : _currentSelectedWeapon - 1;
+        // Stepping back from index 0 wraps to index 4.
+        localW = localW - 1 < 0 ? 4 : _currentSelectedWeapon - 1;
         _weaponsInventory[_currentSelectedWeapon].Deselect();
         _weaponicons[_currentSelectedWeapon].SetActive(false);
         _currentSelectedWeapon = localW;

@@ -302,10 +302,9 @@ public class GameController_TLC : MonoBehaviour {
 	//*************************** pause ***************************
 	public void PauseToggle() {
 
-		// This name matches none of the Level_TLC_n scenes checked elsewhere in the class, so
-		// those scenes take this branch. The else branch applies only to a scene with this exact
-		// name.
-		if (Application.loadedLevelName != "Level5_TLC") {
+		// The fifth mission takes the else branch, which keeps pause off while its closing scene
+		// (level5MC_GO) plays.
+		if (Application.loadedLevelName != "Level_TLC_5") {
 			isPaused = !isPaused;
 			pausedPanel.SetActive (isPaused);
 			GamePlayBtnPanel.SetActive (!isPaused);

@@ -179,7 +179,7 @@ public class menu : MonoBehaviour
 		
 		SelectionLevel.imageCount = 1;
 		
-		Application.LoadLevel("Level1_TLC");
+		Application.LoadLevel("Level_TLC_1");
 	}
 
 	public void MainCameraShake(){

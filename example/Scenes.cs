@@ -23,6 +23,9 @@ public static partial class Scenes
 		{ "GameSplash", GameSplash },
 		{ "MainMenu 1", MainMenu },
 		{ "LevelSelectionStarter", LevelSelectionStarter },
+		{ "Store", Store },
+		{ "LevelSelection_TLC", LevelSelection },
+		{ "LevelSelectionMapNew", MissionMap },
 	};
 
 	// Only scenes with a set-up are in the build; loading any other is refused.

@@ -508,8 +508,7 @@ namespace UnityEngine
 		{
 			AsyncOperation op = new AsyncOperation { scene = levelName };
 			Engine.Log("load", levelName + " (async)");
-			if (Engine.scenes.Contains(levelName)) Engine.asyncOps.Add(op);
-			else Engine.Log("error", "Scene '" + levelName + "' couldn't be loaded because it has not been added to the build settings");
+			Engine.asyncOps.Add(op);
 			return op;
 		}
 		public static void OpenURL(string url) { Engine.Log("url", url); }

@@ -26,6 +26,11 @@ public static partial class Scenes
 		{ "Store", Store },
 		{ "LevelSelection_TLC", LevelSelection },
 		{ "LevelSelectionMapNew", MissionMap },
+		{ "Level_TLC_1", () => Mission(1) },
+		{ "Level_TLC_2", () => Mission(2) },
+		{ "Level_TLC_3", () => Mission(3) },
+		{ "Level_TLC_4", () => Mission(4) },
+		{ "Level_TLC_5", () => Mission(5) },
 	};
 
 	// Only scenes with a set-up are in the build; loading any other is refused.

@@ -620,6 +620,7 @@ public class FPSWeapon : MonoBehaviour
                 // With infinite ammo the reserve is left untouched while rounds are still added.
                 if (!_infiniteAmmo)
                     _remaingMagzineCount--;
+                setBulleToMagzineRatioText();
             }
 
             yield return new WaitForSeconds(_localWeaponAnimations.GetInsertBulletTime() / 2f);

@@ -33,3 +33,4 @@ public abstract class Play
 	protected static int Count(string line) { return Engine.lines.Count(l => l == line); }
 	protected static bool Logged(string line) { return Engine.lines.Contains(line); }
 }
+

@@ -58,12 +58,14 @@ namespace UnityEngine
 		// Host: whether gravity pulls it, and whether only its position is set from outside.
 		public bool useGravity { get; set; } = true;
 		public bool isKinematic { get; set; }
+		public float mass { get; set; } = 1f;
 		public Vector3 position { get { return transform.position; } set { transform.position = value; } }
 
 		public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
 		public void AddForce(Vector3 force, ForceMode mode)
 		{
 			if (isKinematic) return;
+			if (mode == ForceMode.Force || mode == ForceMode.Impulse) force = force * (1f / mass);
 			velocity = velocity + (mode == ForceMode.Impulse || mode == ForceMode.VelocityChange ? force : force * Time.fixedDeltaTime);
 		}
 		public void MovePosition(Vector3 position) { transform.position = position; }
@@ -129,23 +131,28 @@ namespace UnityEngine
 				Vector3 v = rb.velocity;
 				if (rb.useGravity) v = v + gravity * dt;
 				v = v * Math.Max(0f, 1f - rb.drag * dt);
-				g.tr.position = g.tr.position + v * dt;
-				foreach (Collider mine in g.components.OfType<Collider>().Where(c => !c.isTrigger && !c.disabled))
-					foreach (Collider other in all)
-					{
-						if (other.isTrigger || SameBody(mine, other) || !Overlap(mine, other, 0f)) continue;
-						Vector3 amin, amax, bmin, bmax;
-						mine.Bounds(out amin, out amax);
-						other.Bounds(out bmin, out bmax);
-						float[] push = { bmax.x - amin.x, bmin.x - amax.x, bmax.y - amin.y, bmin.y - amax.y, bmax.z - amin.z, bmin.z - amax.z };
-						int best = 0;
-						for (int i = 1; i < 6; i++) if (Math.Abs(push[i]) < Math.Abs(push[best])) best = i;
-						Vector3 move = best < 2 ? new Vector3(push[best], 0, 0) : best < 4 ? new Vector3(0, push[best], 0) : new Vector3(0, 0, push[best]);
-						g.tr.position = g.tr.position + move;
-						if (best < 2 && v.x * push[best] < 0) v.x = 0;
-						if (best >= 2 && best < 4 && v.y * push[best] < 0) v.y = 0;
-						if (best >= 4 && v.z * push[best] < 0) v.z = 0;
-					}
+				// Fast bodies move in short sub-steps, so they stop at what they meet instead of passing it.
+				int steps = Math.Max(1, (int)Math.Ceiling((v * dt).magnitude / 0.2f));
+				for (int n = 0; n < steps; n++)
+				{
+					g.tr.position = g.tr.position + v * (dt / steps);
+					foreach (Collider mine in g.components.OfType<Collider>().Where(c => !c.isTrigger && !c.disabled))
+						foreach (Collider other in all)
+						{
+							if (other.isTrigger || SameBody(mine, other) || !Overlap(mine, other, 0f)) continue;
+							Vector3 amin, amax, bmin, bmax;
+							mine.Bounds(out amin, out amax);
+							other.Bounds(out bmin, out bmax);
+							float[] push = { bmax.x - amin.x, bmin.x - amax.x, bmax.y - amin.y, bmin.y - amax.y, bmax.z - amin.z, bmin.z - amax.z };
+							int best = 0;
+							for (int i = 1; i < 6; i++) if (Math.Abs(push[i]) < Math.Abs(push[best])) best = i;
+							Vector3 move = best < 2 ? new Vector3(push[best], 0, 0) : best < 4 ? new Vector3(0, push[best], 0) : new Vector3(0, 0, push[best]);
+							g.tr.position = g.tr.position + move;
+							if (best < 2 && v.x * push[best] < 0) v.x = 0;
+							if (best >= 2 && best < 4 && v.y * push[best] < 0) v.y = 0;
+							if (best >= 4 && v.z * push[best] < 0) v.z = 0;
+						}
+				}
 				rb.velocity = v;
 			}
 			Contacts(all);

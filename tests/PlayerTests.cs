@@ -1,0 +1,270 @@
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+// The player of the missions: moving, weapons, health.
+public class PlayerTests : Play
+{
+	protected static void Mission(int n = 1)
+	{
+		Start("Level_TLC_" + n, "SoundOn", "True", "MusicOn", "False", "FirstTimeInstallForPlayer", "False", "FirstTimeInstall", "False");
+		Do("wait 0.1", "click MissionDescription SkipDescription", "wait 0.6");
+	}
+
+	protected static void Press(string input, float hold = 0.1f)
+	{
+		Do("input " + input + " 1", "wait " + hold, "input " + input + " 0");
+	}
+
+	protected static GameObject Player { get { return Obj("!!!FPS Player"); } }
+	protected static string Ammo { get { return Obj("AmmoText").GetComponent<Text>().text; } }
+	protected static int Loaded() { return int.Parse(Ammo.Split('/')[0]); }
+
+	// Next weapon, and waits out the hide and draw clips.
+	protected static void NextWeapon(int times = 1)
+	{
+		for (int i = 0; i < times; i++) Do("click Weapons OnNextWeapon", "wait 1");
+	}
+}
+
+public class MovingTests : PlayerTests
+{
+	[Fact]
+	public void PlayerWalksRunsCrouchesJumpsAndLooks()
+	{
+		Mission();
+		FPS_Control control = Player.GetComponent<FPS_Control>();
+		Do("input Vertical 1", "wait 1");
+		Assert.Equal(MoveStates.Walking, control._moveState);
+		Assert.InRange(Player.transform.position.z, 2f, 4f);
+		Assert.Contains(Engine.lines, l => l.StartsWith("[sound] ConcreteStep"));
+
+		Do("input Run 1", "wait 2");
+		Assert.Equal(MoveStates.Running, control._moveState);
+		Assert.True(control.RunMultiplier() < 1.95f);
+		Do("input Run 0", "input Vertical 0", "wait 3");
+		Assert.Equal(2f, control.RunMultiplier(), 2);
+
+		Press("Crouch");
+		Do("wait 0.5");
+		Assert.True(control.isCrouched);
+		Assert.Equal(1.2f, Player.GetComponent<CapsuleCollider>().height);
+		Assert.True(Obj("Main Camera").transform.localPosition.y < 0.3f);
+		Press("Crouch");
+		Do("wait 0.5");
+		Assert.Equal(2f, Player.GetComponent<CapsuleCollider>().height);
+
+		float ground = Player.transform.position.y;
+		Press("Jump");
+		Do("wait 0.1");
+		Assert.True(Player.transform.position.y > ground + 0.2f);
+		Do("wait 1");
+		Assert.Equal(ground, Player.transform.position.y, 2);
+		Assert.True(control.Grounded);
+
+		Do("input \"Mouse X\" 1", "wait 0.5", "input \"Mouse X\" 0");
+		Assert.Equal(30f, Player.transform.eulerAngles.y, 0);
+	}
+
+	static float Pitch()
+	{
+		return 2f * (float)System.Math.Asin(Obj("Main Camera").transform.localRotation.x) * Mathf.Rad2Deg;
+	}
+
+	[Fact]
+	public void LookingUpStopsAtThePitchLimit()
+	{
+		Mission();
+		Do("input \"Mouse Y\" 1", "wait 2", "input \"Mouse Y\" 0");
+		Assert.Equal(-60f, Pitch(), 1);
+		Do("input \"Mouse Y\" -1", "wait 4", "input \"Mouse Y\" 0");
+		Assert.Equal(60f, Pitch(), 1);
+	}
+
+	[Fact]
+	public void FootstepsFollowTheSurfaceAndRunSpeedFollowsWeight()
+	{
+		Mission();
+		Do("input Vertical -1", "wait 5");
+		Assert.Contains(Engine.lines, l => l.StartsWith("[sound] MetalStep"));
+		FPS_Control control = Player.GetComponent<FPS_Control>();
+		control._weight = 3;
+		Assert.Equal(4f, control.RealWalkingSpeed(), 3);
+		control._weight = 7;
+		Assert.Equal(5f, control.RealWalkingSpeed(), 3);
+	}
+}
+
+public class WeaponTests : PlayerTests
+{
+	static FPSWeapon Weapon(string name) { return Obj("Weapons/" + name).GetComponent<FPSWeapon>(); }
+	static float Health(string enemy) { return Obj(enemy).GetComponent<CharacterDamage>().hitPoints; }
+
+	[Fact]
+	public void WeaponsFireByTheirModeAndHitTheTarget()
+	{
+		Mission();
+		Assert.True(On("Weapons/Knife") && On("KnifeIcon"));
+		// The knife reaches only a target within its distance.
+		Press("Fire1");
+		Do("wait 0.7");
+		Assert.Equal(100f, Health("Enemy1"));
+
+		NextWeapon();
+		Assert.True(On("Weapons/Pistol") && On("PistolIcon") && !On("KnifeIcon"));
+		Assert.Equal("12/36", Ammo);
+		Assert.Equal(new Color(1, 0, 0, 1), Obj("Cross").GetComponent<Image>().color);
+		Do("input Fire1 1", "wait 1", "input Fire1 0");
+		Assert.Equal("11/36", Ammo);
+		Assert.Equal(65f, Health("Enemy1"));
+
+		// Back through the knife to the SMG, the shotgun, then the rifle.
+		Do("click Weapons OnPreviousWeapon", "wait 1", "click Weapons OnPreviousWeapon", "wait 1");
+		Press("Fire1");
+		Do("wait 0.5");
+		Assert.Equal("17/60", Ammo);
+
+		Do("click Weapons OnPreviousWeapon", "wait 1");
+		Press("Fire1");
+		Assert.Equal("5/24", Ammo);
+		Assert.True(On("Circle") && !On("Cross"));
+
+		Do("click Weapons OnPreviousWeapon", "wait 1");
+		Do("input Fire1 1", "wait 0.55", "input Fire1 0");
+		Assert.InRange(Loaded(), 24, 27);
+		Assert.Null(Obj("Enemy1"));
+
+		// Turned away from every target, the crosshair is white; on the side target, red again.
+		Do("input \"Mouse X\" -1", "wait 0.5", "input \"Mouse X\" 0", "wait 0.1");
+		Assert.Equal(new Color(1, 1, 1, 1), Obj("Cross").GetComponent<Image>().color);
+		Do("input \"Mouse X\" 1", "wait 1", "input \"Mouse X\" 0", "wait 0.1");
+		Assert.Equal(new Color(1, 0, 0, 1), Obj("Cross").GetComponent<Image>().color);
+		Do("input Fire1 1", "wait 0.3", "input Fire1 0");
+		Assert.True(Obj("ShootingTarget").GetComponent<CharacterDamage>().hitPoints < 1000f);
+	}
+
+	[Fact]
+	public void ReloadsRefillFromTheReserveInBothStyles()
+	{
+		Mission();
+		// Shotgun: one shell a half second, the first after the start clip.
+		Do("click Weapons OnPreviousWeapon", "wait 1", "click Weapons OnPreviousWeapon", "wait 1");
+		Press("Fire1");
+		Do("wait 1");
+		Press("Fire1");
+		Do("wait 1");
+		Assert.Equal("4/24", Ammo);
+		Press("Reload");
+		Do("wait 0.75");
+		Assert.Equal("5/23", Ammo);
+		Do("wait 0.5");
+		Assert.Equal("6/22", Ammo);
+
+		Do("click Weapons OnPreviousWeapon", "wait 1");
+		Do("input Fire1 1", "wait 0.6", "input Fire1 0", "wait 0.1");
+		int fired = 30 - Loaded();
+		Assert.True(fired > 2);
+		Press("Reload");
+		Do("wait 1.6");
+		Assert.Equal("30/" + (120 - fired), Ammo);
+	}
+
+	[Fact]
+	public void EmptyWeaponStopsFiringAndShortReserveEmptiesIntoTheMagazine()
+	{
+		Mission();
+		NextWeapon();
+		FPSWeapon pistol = Weapon("Pistol");
+		Build.Set(pistol, "_remaingMagzineCount", 5);
+		for (int i = 0; i < 12; i++) { Press("Fire1"); Do("wait 0.2"); }
+		Assert.Equal("0/5", Ammo);
+		// The trigger on an empty magazine reloads what the reserve holds.
+		Press("Fire1");
+		Do("wait 2.1");
+		Assert.Equal("5/0", Ammo);
+		for (int i = 0; i < 6; i++) { Press("Fire1"); Do("wait 0.2"); }
+		Assert.Equal("0/0", Ammo);
+		Assert.True(pistol.OutOfAmmo);
+		Assert.Contains("[sound] DryGun (weaponNearSource)", Engine.lines);
+	}
+
+	[Fact]
+	public void AimingZoomsAndShowsTheScopeAndWeaponsCycleBothWays()
+	{
+		Mission();
+		NextWeapon(2);
+		Press("Aim");
+		Do("wait 0.5");
+		Assert.True(On("ScopeCrossHair") && On("ScopeCamera"));
+		Assert.True(Obj("Main Camera").GetComponent<Camera>().fieldOfView < 35f);
+		Assert.False(On("CrossHairLines"));
+		Press("Aim");
+		Do("wait 0.5");
+		Assert.False(On("ScopeCrossHair"));
+		Assert.True(Obj("Main Camera").GetComponent<Camera>().fieldOfView > 45f);
+
+		// Back from the first weapon wraps to the last.
+		Do("click Weapons OnPreviousWeapon", "wait 1", "click Weapons OnPreviousWeapon", "wait 1", "click Weapons OnPreviousWeapon", "wait 1");
+		Assert.True(On("Weapons/SMG") && On("SMGIcon") && !On("Weapons/Knife"));
+		Do("click Weapons OnNextWeapon", "wait 1");
+		Assert.True(On("Weapons/Knife") && On("KnifeIcon"));
+	}
+
+	[Fact]
+	public void WeaponWaitsOutItsDrawAndReloadClipsAndKeepsALatchedShot()
+	{
+		Mission();
+		Do("click Weapons OnNextWeapon", "wait 0.45");
+		// Pressed while the knife hides and the pistol draws: kept, and fired once it is ready.
+		Press("Fire1");
+		Assert.Equal("12/36", Ammo);
+		Do("wait 0.5");
+		Assert.Equal("11/36", Ammo);
+		Press("Reload");
+		Do("wait 1.3");
+		Assert.Equal("11/36", Ammo);
+		Do("wait 0.2");
+		Assert.Equal("12/35", Ammo);
+	}
+
+	[Fact]
+	public void SpreadGrowsWhileFiringFromTheHip()
+	{
+		Mission();
+		NextWeapon(2);
+		Do("wait 1");
+		float still = Obj("Line_top").transform.localPosition.y;
+		Do("input Fire1 1", "wait 0.5");
+		Assert.True(Obj("Line_top").transform.localPosition.y > still + 5f);
+		Do("input Fire1 0");
+	}
+}
+
+public class HealthTests : PlayerTests
+{
+	[Fact]
+	public void HitsShortenTheBarAndDeathEndsPlay()
+	{
+		Mission();
+		Do("input Vertical 1", "wait 2", "input Vertical 0");
+		for (int i = 0; i < 20 && Obj("HealthBarFG").transform.localScale.x == 1f; i++) Do("wait 0.5");
+		Assert.Equal(0.5f, Obj("HealthBarFG").transform.localScale.x);
+		Assert.NotNull(Obj("PainFade(Clone)"));
+		Assert.Contains(Engine.lines, l => l.StartsWith("[sound] PlayerHit"));
+		for (int i = 0; i < 20 && !GameController_TLC.isPlayerHealthEnded; i++) Do("wait 0.5");
+		Assert.True(GameController_TLC.isPlayerHealthEnded);
+		Assert.Equal(0f, Obj("HealthBarFG").transform.localScale.x);
+		Assert.True(On("DeathCamera"));
+		Assert.False(On("Weapons") || On("GamePlayCanvas"));
+	}
+
+	[Fact]
+	public void OverkillLeavesTheBarAtZero()
+	{
+		Mission(4);
+		Do("input Vertical 1", "wait 2", "input Vertical 0");
+		for (int i = 0; i < 20 && !GameController_TLC.isPlayerHealthEnded; i++) Do("wait 0.5");
+		Assert.Equal(0f, Obj("HealthBarFG").transform.localScale.x);
+	}
+}

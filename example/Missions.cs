@@ -37,7 +37,9 @@ public static partial class Scenes
 		GameObject player = Player(ui, ammo, canvas, number);
 
 		ShootingTarget(new Vector3(6, 1, 10));
-		GameController(number, player, canvas, crossHair);
+		GameController_TLC c = GameController(number, player, canvas, crossHair).GetComponent<GameController_TLC>();
+		c.totalEnemies += MissionParts(number, c, canvas);
+		Helpers(c);
 	}
 
 	static GameObject CrossHair()
@@ -296,13 +298,12 @@ public static partial class Scenes
 		h.Knifehelp = UI("KnifeHelp", help, false);
 		h.OOAhelp = UI("OutOfAmmoHelp", help, false);
 		h.pistol = Engine.Named("Weapons/Pistol");
-		c.totalEnemies = 3;
 
 		GameObject radar = Obj("Radar");
 		foreach (string r in new[] { "radar_camera", "radar_point", "radar_occluder" }) Obj(r, radar);
 
 		Briefing(number, go, canvas, radar);
-		Enemies(number);
+		c.totalEnemies = Enemies(number);
 		return go;
 	}
 
@@ -356,40 +357,81 @@ public static partial class Scenes
 		return e;
 	}
 
-	static void Enemies(int number)
-	{
-		GameObject dead = Engine.Prefab(Obj("DeadEnemy"));
-		Add<Animator>(dead);
-		Add<RandomDeathAnimator>(dead);
-		GameObject bullet = Engine.Prefab(Obj("EnemyBullet"));
-		Add<Rigidbody>(bullet).useGravity = false;
-		Add<SphereCollider>(bullet).radius = 0.05f;
-		Add<BulletDamage>(bullet);
-		GameObject effect = Engine.Prefab(Obj("EnemyFireEffect"));
-		Add<DestroyMe>(effect).destroyTimer = 0.2f;
+	static GameObject deadBody, ragdollBody, enemyBullet, fireEffect;
 
-		// In a line ahead of the player, the nearest first; the last patrols along the line.
-		GameObject[] points = { Obj("PatrolPoint1"), Obj("PatrolPoint2") };
-		points[0].transform.position = new Vector3(0, 1, 36);
-		points[1].transform.position = new Vector3(0, 1, 44);
-		Vector3[] at = { new Vector3(0, 1, 16), new Vector3(0, 1, 24), new Vector3(0, 1, 40) };
-		for (int i = 0; i < at.Length; i++)
+	static GameObject Enemy(string name, Vector3 position, bool active = true, bool isStatic = true)
+	{
+		GameObject e = Enemy(name, position, deadBody, enemyBullet, fireEffect);
+		EnemyAI_TLC ai = Add<EnemyAI_TLC>(e);
+		ai.isStatic = isStatic;
+		ai.isLinearPathPatrol = true;
+		ai.patrolSpeed = 1.5f;
+		ai.runSpeed = 4f;
+		ai.patrolPointDist = 0.5f;
+		ai.patrolPointLeastDelay = 1f;
+		ai.patrolPointMostDelay = 2f;
+		ai.myActivationDist = 12f;
+		ai.myStoppingAttackDist = 6f;
+		ai.myFireEffect = Engine.Named(name + "/Muzzle");
+		ai.playerLegs = Engine.Named("PlayerLegs");
+		ai.myLayerMask = (LayerMask)AllButIgnoreRaycast;
+		e.SetActive(active);
+		return e;
+	}
+
+	static void EnemyPrefabs()
+	{
+		deadBody = Engine.Prefab(Obj("DeadEnemy"));
+		Add<Animator>(deadBody);
+		Add<RandomDeathAnimator>(deadBody);
+		ragdollBody = Engine.Prefab(Obj("DeadEnemyRagdoll"));
+		Add<RagdollCS>(ragdollBody);
+		Add<AudioSource>(ragdollBody).enabled = false;
+		Animation falls = Add<Animation>(ragdollBody);
+		RandomDeathAnims_TLC deaths = Add<RandomDeathAnims_TLC>(ragdollBody);
+		deaths.deathAnims = new[] { AnimClip(falls, "FallBack", 1.2f), AnimClip(falls, "FallForward", 1.4f) };
+		enemyBullet = Engine.Prefab(Obj("EnemyBullet"));
+		Add<Rigidbody>(enemyBullet).useGravity = false;
+		Add<SphereCollider>(enemyBullet).radius = 0.05f;
+		Add<BulletDamage>(enemyBullet);
+		fireEffect = Engine.Prefab(Obj("EnemyFireEffect"));
+		Add<DestroyMe>(fireEffect).destroyTimer = 0.2f;
+		Add<EffectSettings>(fireEffect);
+		GameObject flash = Obj("Flash", fireEffect);
+		Add<ParticleSystem>(flash);
+		Add<FadeInOutParticles>(flash);
+	}
+
+	// In a line ahead of the player, the nearest first: two that stand, one that patrols along the
+	// line, one that moves between attack points on it.
+	static int Enemies(int number)
+	{
+		EnemyPrefabs();
+		Enemy("Enemy1", new Vector3(0, 1, 16));
+		Enemy("Enemy2", new Vector3(0, 1, 24));
+		GameObject patrol = Enemy("Enemy3", new Vector3(0, 1, 40), true, false);
+		GameObject[] points = { Obj("PatrolPoint1", patrol), Obj("PatrolPoint2", patrol) };
+		for (int i = 0; i < 2; i++)
 		{
-			GameObject e = Enemy("Enemy" + (i + 1), at[i], dead, bullet, effect);
-			EnemyAI_TLC ai = Add<EnemyAI_TLC>(e);
-			ai.isStatic = i < 2;
-			ai.isLinearPathPatrol = true;
-			ai.patrolPoints = new[] { points[0].transform, points[1].transform };
-			ai.patrolSpeed = 1.5f;
-			ai.runSpeed = 4f;
-			ai.patrolPointDist = 0.5f;
-			ai.patrolPointLeastDelay = 1f;
-			ai.patrolPointMostDelay = 2f;
-			ai.myActivationDist = 12f;
-			ai.myStoppingAttackDist = 6f;
-			ai.myFireEffect = Engine.Named("Enemy" + (i + 1) + "/Muzzle");
-			ai.playerLegs = Engine.Named("PlayerLegs");
-			ai.myLayerMask = (LayerMask)AllButIgnoreRaycast;
+			points[i].transform.position = new Vector3(0, 1, 36 + 8 * i);
+			Add<ImpEnemyTasks>(points[i]);
 		}
+		patrol.GetComponent<EnemyAI_TLC>().patrolPoints = new[] { points[0].transform, points[1].transform };
+
+		GameObject mobile = Enemy("Enemy4", new Vector3(0, 1, 30), true, false);
+		mobile.GetComponent<CharacterDamage>().deadReplacement = ragdollBody;
+		mobile.GetComponent<EnemyAI_TLC>().MobileStatic = true;
+		MobileAttackEnemyAI_TLC m = Add<MobileAttackEnemyAI_TLC>(mobile);
+		m.enabled = false;
+		m.attackPoints = new[] { Obj("AttackPoint1"), Obj("AttackPoint2") };
+		m.attackPoints[0].transform.position = new Vector3(0, 1, 29);
+		m.attackPoints[1].transform.position = new Vector3(0, 1, 32);
+		mobile.GetComponent<EnemyAI_TLC>().patrolPoints = new[] { m.attackPoints[0].transform, m.attackPoints[1].transform };
+		m.AttackPointLeastDelay = 1;
+		m.AttackPointMostDelay = 3;
+		m.isLinearPathFollow = true;
+		m.myFireEffect = Engine.Named("Enemy4/Muzzle");
+		m.fireSound = Clip("EnemyFire", 0.3f);
+		return 4;
 	}
 }

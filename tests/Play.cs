@@ -18,7 +18,10 @@ public abstract class Play
 	protected static void Start(string scene, params string[] prefs)
 	{
 		Engine.Reset();
-		for (int i = 0; i < prefs.Length; i += 2) PlayerPrefs.SetString(prefs[i], prefs[i + 1]);
+		int n;
+		for (int i = 0; i < prefs.Length; i += 2)
+			if (int.TryParse(prefs[i + 1], out n)) PlayerPrefs.SetInt(prefs[i], n);
+			else PlayerPrefs.SetString(prefs[i], prefs[i + 1]);
 		PlayerPrefs.Save();
 		Assert.True(Host.Start(scene));
 	}

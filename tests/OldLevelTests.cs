@@ -1,0 +1,183 @@
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+// The older missions, Level1..Level9. The sniper kit's shots reach an enemy as ApplyDamage, as its
+// SendMessage does; its health drain and lock are not in the scripts, so tests stand in for them.
+public class OldLevelTests : Play
+{
+	public OldLevelTests() { Gun.gunIsZoomed = false; }
+
+	static void Level(int n, params string[] prefs)
+	{
+		string[] all = new string[prefs.Length + 4];
+		new[] { "SoundOn", "True", "FirstTime", "False" }.CopyTo(all, 0);
+		prefs.CopyTo(all, 4);
+		Start("Level" + n, all);
+		Do("wait 0.1", "click SkipBtn SkipAnimation", "wait 0.3");
+	}
+
+	static string Text(string name) { return Obj(name).GetComponent<Text>().text; }
+	static GameController Controller { get { return Obj("GameController").GetComponent<GameController>(); } }
+	static readonly string[] Enemies = { "Sniper1", "Patroller", "SitStandEnemy", "Lookout", "Runner", "Leader", "Reserve" };
+
+	static void KillAll(int count = 7)
+	{
+		for (int i = 0; i < count; i++) Do("click " + Enemies[i] + " ApplyDamage 100");
+		Do("wait 0.1");
+	}
+
+	[Fact]
+	public void BinocularIntroSkipsToPlayAndFirstTimeHelpStepsThrough()
+	{
+		Start("Level2", "SoundOn", "True");
+		Do("wait 0.1");
+		Assert.False(On("GamePlayCanvas") || On("SniperView") || On("GameController"));
+		Assert.True(On("BinocularMusic"));
+		Do("click SkipBtn SkipAnimation", "wait 0.3");
+		Assert.True(On("GamePlayCanvas") && On("SniperView") && On("GameController") && On("ImpFunctions"));
+		Assert.False(On("BinocularCanvas") || On("BinocularMusic"));
+		Assert.Null(Obj("SkipBtn"));
+
+		Assert.True(On("GamePlayHelp"));
+		Do("wait 2");
+		Assert.Equal(0f, Time.timeScale);
+		Assert.True(On("HelpBG") && AudioListener.pause);
+		Do("touch 1800 500");
+		Assert.Equal(1f, Time.timeScale);
+		Assert.False(On("HelpBG"));
+		Do("wait 1.1", "touch 60 500", "wait 3.1", "touch 900 500", "wait 1.1");
+		Assert.NotEqual("False", PlayerPrefs.GetString("FirstTime"));
+		Do("touch 1700 150");
+		Assert.Equal("False", PlayerPrefs.GetString("FirstTime"));
+		Assert.Null(Obj("FirstTimeChecker"));
+	}
+
+	[Fact]
+	public void EquippedGunAndArmourShowAndHealthKitsHealOnlyWhenHurt()
+	{
+		Level(1, "GunEquipped", "4", "ArmourEquipped", "1", "TotalHealthKits", "2");
+		Assert.True(On("Gun8") && !On("Gun7"));
+		Assert.True(On("ArmourBarFG"));
+		Assert.Equal("4", Text("ArmourText"));
+		Assert.Equal("2", Text("HealthKits"));
+		Assert.Equal(100, GameController.PlayerHealth);
+
+		Do("click GameController IncreaseHealthBtn");
+		Assert.Equal(2, PlayerPrefs.GetInt("TotalHealthKits"));
+		Obj("HealthBar").transform.localScale = new Vector3(0.5f, 1, 1);
+		Do("wait 0.1");
+		Assert.Equal(50, GameController.PlayerHealth);
+		Assert.Equal("50%", Text("HealthText"));
+		Do("click GameController IncreaseHealthBtn", "click GameController IncreaseHealthBtn", "click GameController IncreaseHealthBtn");
+		Assert.Equal(0.832f, Obj("HealthBar").transform.localScale.x, 3);
+		Assert.Equal(0, PlayerPrefs.GetInt("TotalHealthKits"));
+		Assert.Equal("0", Text("HealthKits"));
+
+		Level(1, "GunEquipped", "0", "ArmourEquipped", "10");
+		Assert.True(On("Gun7") && !On("ArmourBarFG"));
+	}
+
+	[Fact]
+	public void NoEnemiesLeftCompletesTheLevelOncePaidAndStoredByBuildIndex()
+	{
+		Level(3, "TotalCash", "1000");
+		Do("click Sniper1 ApplyDamage 60");
+		Assert.Equal("7", Text("EnemiesCounter"));
+		KillAll();
+		Assert.Equal("0", Text("EnemiesCounter"));
+		Assert.Equal(7, Controller.enemyKilled);
+		Do("wait 3.8");
+		Assert.False(GameController.isMissionComplete);
+		Do("wait 0.4");
+		Assert.True(On("MissionCompleteMenu") && !On("GamePlayCanvas"));
+		Do("wait 1");
+		Assert.Equal(1000 + 7 * 30 + 300, PlayerPrefs.GetInt("TotalCash"));
+		Assert.Equal(" 210", Text("MC_rewardedCoins"));
+		Assert.Equal("true", PlayerPrefs.GetString("level3Clear"));
+		Assert.NotEqual("true", PlayerPrefs.GetString("level2Clear"));
+		Assert.Equal(1, Count("[ads] ShowUnityAddAndAdmob"));
+		Do("click GameController NextMission", "wait 0.1");
+		Assert.Equal("Level4", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void EmptyHealthFailsTheLevelPayingForKills()
+	{
+		Level(2, "TotalCash", "100");
+		KillAll(2);
+		Obj("HealthBar").transform.localScale = new Vector3(0, 1, 1);
+		Do("wait 0.1");
+		Assert.True(GameController.isGameOver);
+		Assert.False(Obj("Player").GetComponent<FPSInputController>().enabled);
+		Do("wait 0.4");
+		Assert.True(On("DeathCamera") && On("FailedSpray"));
+		Do("wait 3.6");
+		Assert.True(On("MissionFailedMenu"));
+		Assert.Equal(" 2/7", Text("Mfailed_enemyKilled"));
+		Do("wait 1");
+		Assert.Equal(100 + 2 * 30, PlayerPrefs.GetInt("TotalCash"));
+		Assert.Equal(1, Count("[ads] ShowUnityAddAndHeyzapp"));
+		Do("click GameController ReplayClicked", "wait 0.1");
+		Assert.Equal(2, Count("[scene] Level2"));
+	}
+
+	[Fact]
+	public void EscapePausesEverythingAndMenuLeadsToTheMap()
+	{
+		Level(1);
+		Do("key Escape");
+		Assert.True(On("PauseMenu") && !On("GamePlayCanvas"));
+		Assert.True(GameController.isPause && AudioListener.pause);
+		Assert.Equal(0f, Time.timeScale);
+		Do("key Escape");
+		Assert.Equal(1f, Time.timeScale);
+		Assert.True(On("GamePlayCanvas") && !AudioListener.pause);
+		Do("click GameController MenuClicked", "wait 0.1");
+		Assert.True(Logged("[load] LevelSelectionMapNew"));
+	}
+
+	[Fact]
+	public void ZoomSliderSetsTheZoomIndexAndText()
+	{
+		Level(1, "GunEquipped", "2");
+		Gun gun = Obj("M24_Gun").GetComponent<Gun>();
+		Do("click Slider set_value 6", "click ImpFunctions sliderMoved");
+		Assert.True(Gun.gunIsZoomed);
+		Assert.Equal(6, gun.IndexZoom);
+		Assert.Equal("1.5x", Text("ZoomValueText"));
+		Assert.False(On("LeftArrow") || On("RightGlow"));
+		Do("click Slider set_value 11.5", "click ImpFunctions sliderMoved");
+		Assert.Equal(11, gun.IndexZoom);
+		Do("click Slider set_value 0", "click ImpFunctions sliderMoved");
+		Assert.False(Gun.gunIsZoomed);
+		Assert.True(On("LeftArrow") && On("RightGlow"));
+		Assert.Equal("0x", Text("ZoomValueText"));
+
+		Level(1, "GunEquipped", "4");
+		Do("click Slider set_value 12", "click ImpFunctions sliderMoved");
+		Assert.Equal(12, Obj("M24_Gun").GetComponent<Gun>().IndexZoom);
+		Assert.Equal("4x", Text("ZoomValueText"));
+	}
+
+	[Fact]
+	public void SideTouchesMoveThePlayerAndFirstFireStopsTheVehicles()
+	{
+		Level(1);
+		Do("touch 200 500", "wait 0.034");
+		Assert.True(Obj("Player").transform.position.x < 0f);
+		Assert.True(Obj("PlayerMovementSound").GetComponent<AudioSource>().enabled);
+		Do("wait 0.1");
+		Assert.False(Obj("PlayerMovementSound").GetComponent<AudioSource>().enabled);
+		float x = Obj("Player").transform.position.x;
+		Do("touch 1800 500", "wait 0.034");
+		Assert.True(Obj("Player").transform.position.x > x);
+
+		Vector3 truck = Obj("Truck").transform.position;
+		Do("wait 0.5");
+		Assert.NotEqual(truck, Obj("Truck").transform.position);
+		Do("click ImpFunctions FirstFireDone", "wait 1.6");
+		Assert.Null(Obj("Truck").GetComponent<hoMove>());
+		Assert.Null(Obj("DrivingSoldier"));
+	}
+}

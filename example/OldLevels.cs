@@ -196,6 +196,7 @@ public static partial class Scenes
 		sitStand.GetComponent<EnemypetrolAI>().mp40LookingAroundSquat = AnimClip(sitStand.GetComponent<Animation>(), "mp40LookingAroundSquat", 4f);
 
 		GameObject lookout = Soldier("Lookout", new Vector3(20, 1, 60), c, dead);
+		lookout.GetComponent<EnemypetrolAI>().patrolPointDist = 0.1f;
 		Animation la = lookout.GetComponent<Animation>();
 		SpecificGameOverCondition s = Add<SpecificGameOverCondition>(lookout);
 		s.casualWalk = AnimClip(la, "CasualWalk", 1f, WrapMode.Loop);
@@ -281,7 +282,7 @@ public static partial class Scenes
 		GameObject dog = Obj("Dog");
 		dog.transform.position = new Vector3(12, 0.5f, 48);
 		NavMeshAgent dogAgent = Add<NavMeshAgent>(dog);
-		dogAgent.stoppingDistance = 2f;
+		dogAgent.stoppingDistance = 0.2f;
 		Add<AudioSource>(dog);
 		Animation da = Add<Animation>(dog);
 		hoMove dogRun = Add<hoMove>(dog);

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -179,5 +180,105 @@ public class OldLevelTests : Play
 		Do("click ImpFunctions FirstFireDone", "wait 1.6");
 		Assert.Null(Obj("Truck").GetComponent<hoMove>());
 		Assert.Null(Obj("DrivingSoldier"));
+	}
+}
+
+public class OldLevelEnemyTests : Play
+{
+	public OldLevelEnemyTests() { Gun.gunIsZoomed = false; }
+
+	static bool Playing(string obj, string clip) { return Obj(obj).GetComponent<Animation>().IsPlaying(clip); }
+
+	[Fact]
+	public void EnemiesWaitForFirstFireThenAttackFromEverySide()
+	{
+		Start("Level9", "SoundOn", "True", "FirstTime", "False");
+		Do("wait 0.1", "click SkipBtn SkipAnimation", "wait 2");
+		Assert.False(FPSInputController.firstFire);
+		Assert.True(Playing("Patroller", "Walk") || Playing("Patroller", "LookAround") || Playing("Patroller", "Smoke"));
+		Assert.True(Playing("Leader", "Address") || Playing("Leader", "Point"));
+		Assert.False(Obj("Lookout").GetComponent<EnemypetrolAI>().enabled);
+		Assert.False(Obj("Runner").GetComponent<MobileAttackEnemyAI>().enabled);
+		Assert.False(Obj("EnemyHeli").GetComponent<hoMove>().enabled);
+		Assert.False(On("Sniper1/MuzzleFlash"));
+
+		// The lookout walks to its point, looks around, warns, and sets first fire.
+		for (int i = 0; i < 40 && !FPSInputController.firstFire; i++) Do("wait 2");
+		Assert.True(FPSInputController.firstFire);
+		Assert.True(Obj("Lookout").GetComponent<EnemypetrolAI>().enabled);
+		Assert.Null(Obj("Lookout").GetComponent<SpecificGameOverCondition>());
+		Do("wait 1.5");
+		Assert.True(Playing("Sniper1", "Fire") && On("Sniper1/MuzzleFlash"));
+		Assert.True(Logged("[sound] SniperFire (Sniper1)"));
+		Assert.True(Obj("Runner").GetComponent<MobileAttackEnemyAI>().enabled && !Obj("Runner").GetComponent<EnemypetrolAI>().enabled);
+		Assert.True(Obj("Leader").GetComponent<EnemypetrolAI>().enabled);
+		Assert.Null(Obj("Leader").GetComponent<LeaderAddressing>());
+		Assert.True(Obj("EnemyHeli").GetComponent<hoMove>().enabled && Obj("EnemyHeli").GetComponent<AudioSource>().enabled);
+		Assert.True(Obj("Siren").GetComponent<AudioSource>().enabled);
+		Assert.True(Obj("Wind").GetComponent<AudioSource>().volume < 1f);
+		Assert.True(Playing("Prisoner", "RunInside") || Playing("Prisoner", "Afraid"));
+		Do("wait 5");
+		Assert.True(On("HealthDecreaser"));
+		Assert.True(On("HeliGun1") && Obj("HeliFire").GetComponent<AudioSource>().enabled);
+		Assert.True(Obj("Dog").GetComponent<hoMove>().enabled);
+		Assert.True(Vector3.Distance(Obj("Patroller").transform.position, Obj("PatrollerFirePos").transform.position) < 3.5f);
+
+		// With the first two down, the reserve takes their place.
+		Assert.False(Obj("Reserve").GetComponent<EnemypetrolAI>().enabled);
+		Do("click Sniper1 ApplyDamage 100", "click Patroller ApplyDamage 100", "wait 0.1");
+		Assert.True(Obj("Reserve").GetComponent<EnemypetrolAI>().enabled);
+
+		// Level9 ends only once the prisoner's lock is broken.
+		foreach (string e in new[] { "SitStandEnemy", "Lookout", "Runner", "Leader", "Reserve" }) Do("click " + e + " ApplyDamage 100");
+		Do("wait 4.5");
+		Assert.True(On("BreakLockText") && On("PrisonLock"));
+		Assert.False(GameController.isMissionComplete);
+		PrisonerAI.lockBroken = true;
+		Do("wait 0.1");
+		Assert.True(Playing("PrisonDoor", "DoorOpening") && Playing("Prisoner", "maleWalk"));
+	}
+
+	[Fact]
+	public void TankRocketShowsTheBloodAndItFadesOut()
+	{
+		Start("Level5", "SoundOn", "True", "FirstTime", "False");
+		Do("wait 0.1", "click SkipBtn SkipAnimation", "wait 3.5");
+		Assert.True(Obj("OnScreenBloodEffectTank").GetComponent<OnscreenBlood>().enabled);
+		Assert.True(Obj("OnScreenBloodEffectTank").GetComponent<Image>().color.a > 0.5f);
+		Assert.NotNull(Obj("RocketExplosion(Clone)"));
+		Do("wait 2.5");
+		Assert.False(Obj("OnScreenBloodEffectTank").GetComponent<OnscreenBlood>().enabled);
+		Assert.Equal(0f, Obj("OnScreenBloodEffectTank").GetComponent<Image>().color.a);
+		Assert.Null(Obj("Rocket"));
+	}
+
+	[Fact]
+	public void DeadBodiesEffectsAndPropsDoWhatTheirCodeSays()
+	{
+		Start("Level1", "SoundOn", "True", "FirstTime", "False");
+		Assert.Equal("Placeholder", Obj("Billboard").GetComponent<Renderer>().material.mainTexture.name);
+		Do("wait 0.1", "click SkipBtn SkipAnimation", "wait 0.2");
+		Assert.True(Logged("[log] namecommanche_propeller"));
+		Assert.Equal(0f, Obj("BloodPool").transform.position.y);
+
+		Do("click Runner ApplyDamage 100", "wait 0.05");
+		Assert.NotNull(Obj("BloodBurst(Clone)"));
+		Assert.True(Obj("DeadSoldier(Clone)").GetComponent<Animation>().IsPlaying("DieBack") || Obj("DeadSoldier(Clone)").GetComponent<Animation>().IsPlaying("DieSide"));
+		Assert.Equal(1, Obj("GameController").GetComponent<GameController>().enemyKilled);
+		Do("click Sniper1 ApplyDamage 100", "wait 0.5");
+		Assert.Equal(2, Obj("GameController").GetComponent<GameController>().enemyKilled);
+		Assert.Null(Obj("BloodBurst(Clone)"));
+
+		for (int i = 0; i < 10 && Obj("Dust(Clone)") == null; i++) Do("wait 0.5");
+		Assert.True(Obj("Dust(Clone)").GetComponent<AudioSource>().enabled);
+		Do("wait 8");
+		Assert.True(Obj("BloodPool").transform.localScale.x > 0.1f);
+		Assert.Equal(1f, Obj("BloodPool").GetComponent<Renderer>().material.color.a);
+		Assert.True(Obj("BloodDecal").transform.localScale.x > 0.9f);
+		Assert.NotEqual(Vector3.zero, Obj("Bird").transform.position);
+		Assert.NotEqual(new Vector3(0, 50, 100), Obj("Cloud").transform.position);
+
+		Do("click GameController RestartButton", "wait 0.1");
+		Assert.Equal(2, Engine.Objects.Count(g => g.name == "ReusableProps"));
 	}
 }

@@ -67,7 +67,7 @@ public static class Host
 		switch (w[0])
 		{
 			case "click":
-				Engine.Log("click", w[1] + " " + w[2]);
+				Engine.Log("click", string.Join(" ", w.Skip(1)));
 				g.SendMessage(w[2], w.Count > 3 ? w[3] : null, SendMessageOptions.RequireReceiver);
 				return true;
 			case "tap":

@@ -42,7 +42,7 @@ namespace UnityEngine
 		public void PlayOneShot(AudioClip clip, float volumeScale) { Sound(clip); }
 	}
 
-	public enum WrapMode { Once = 1, Loop = 2, PingPong = 4, Default = 0, ClampForever = 8 }
+	public enum WrapMode { Loop = 2, Default = 0, ClampForever = 8 }
 	public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
 
 	public class AnimationClip : Object
@@ -60,7 +60,7 @@ namespace UnityEngine
 		public WrapMode wrapMode { get; set; }
 	}
 
-	public class Animation : Behaviour, IEnumerable
+	public class Animation : Behaviour
 	{
 		List<AnimationClip> clips = new List<AnimationClip>();
 		[NonSerialized] Dictionary<string, AnimationState> states;
@@ -70,7 +70,6 @@ namespace UnityEngine
 		// Host: adds a clip under a name.
 		public void AddClip(AnimationClip clip, string newName) { clips.Add(clip); clip.name = newName; }
 		AnimationClip Clip(string name) { return clips.FirstOrDefault(c => c != null && c.name == name); }
-		IEnumerator IEnumerable.GetEnumerator() { return clips.Select(c => this[c.name]).GetEnumerator(); }
 
 		public AnimationState this[string name]
 		{
@@ -91,8 +90,6 @@ namespace UnityEngine
 			startedAt = Time.time;
 			return true;
 		}
-		// Host: plays a clip, as an animation set to play automatically does.
-		public bool Play(string animation) { return Play(animation, PlayMode.StopSameLayer); }
 		public void CrossFade(string animation, float fadeLength, PlayMode mode) { Play(animation, mode); }
 
 		public bool IsPlaying(string name)
@@ -101,7 +98,7 @@ namespace UnityEngine
 			AnimationClip c = Clip(name);
 			AnimationState s = this[name];
 			WrapMode w = s.wrapMode != WrapMode.Default ? s.wrapMode : c.wrapMode;
-			if (w == WrapMode.Loop || w == WrapMode.PingPong || w == WrapMode.ClampForever) return true;
+			if (w == WrapMode.Loop || w == WrapMode.ClampForever) return true;
 			return Time.time - startedAt < c.length / Math.Max(0.0001f, Math.Abs(s.speed));
 		}
 	}
@@ -218,8 +215,8 @@ namespace UnityEngine
 
 	public sealed class Resources
 	{
-		// Host: the project's Resources folder.
-		public static string folder = Path.Combine(AppContext.BaseDirectory, "Resources");
+		// The project's Resources folder, copied beside the program.
+		static readonly string folder = Path.Combine(AppContext.BaseDirectory, "Resources");
 		public static Object Load(string path)
 		{
 			if (!Directory.Exists(folder)) return null;

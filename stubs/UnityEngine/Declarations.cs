@@ -16,9 +16,9 @@ namespace UnityEngine
 		public RequireComponent(Type requiredComponent) { m_Type0 = requiredComponent; }
 	}
 
-	public enum ForceMode { Force = 0, Acceleration = 5, Impulse = 1, VelocityChange = 2 }
+	public enum ForceMode { Force = 0, Impulse = 1 }
 	public enum KeyCode { None = 0, Escape = 27, W = 119 }
-	public enum QueryTriggerInteraction { UseGlobal, Ignore, Collide }
+	public enum QueryTriggerInteraction { UseGlobal, Ignore }
 	public enum RuntimePlatform { WindowsEditor = 7, Android = 11 }
 	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
 }

@@ -437,11 +437,12 @@ namespace UnityEngine
 				Time.dt = dt;
 			}
 			RunStarts();
+			// Due invokes run before Update, as the engine's do.
+			RunInvokes();
 			EachBehaviour("Update");
 			foreach (GameObject g in objects.ToArray())
 				if (g.activeInHierarchy)
 					foreach (NavMeshAgent a in g.components.OfType<NavMeshAgent>().ToArray()) a.Move(dt);
-			RunInvokes();
 			RunCoroutines();
 			EachBehaviour("LateUpdate");
 			GUI.inFrame = true;
@@ -571,7 +572,7 @@ namespace UnityEngine
 	public struct Touch
 	{
 		internal Vector2 pos;
-		public Vector2 position { get { return pos; } set { pos = value; } }
+		public Vector2 position { get { return pos; } }
 	}
 
 	public sealed class Input

@@ -121,7 +121,7 @@ namespace UnityEngine
 
 		// Host: adds a component (and the ones it requires), waking it if the object is active.
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
-		public Component AddComponent(Type type)
+		internal Component AddComponent(Type type)
 		{
 			foreach (RequireComponent r in type.GetCustomAttributes(typeof(RequireComponent), true))
 				if (GetComponent(r.m_Type0) == null) AddComponent(r.m_Type0);
@@ -170,7 +170,7 @@ namespace UnityEngine
 		[NonSerialized] internal bool awoken, started;
 		public GameObject gameObject { get { return go; } }
 		public Transform transform { get { return go.tr; } }
-		public string tag { get { return go.tag; } set { go.tag = value; } }
+		public string tag { get { return go.tag; } }
 		public T GetComponent<T>() { return go.GetComponent<T>(); }
 		public T GetComponentInChildren<T>()
 		{
@@ -223,7 +223,7 @@ namespace UnityEngine
 		public static void print(object message) { Debug.Log(message); }
 	}
 
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		[NonSerialized] internal Transform parentTr;
 		[NonSerialized] internal List<Transform> children = new List<Transform>();
@@ -244,10 +244,7 @@ namespace UnityEngine
 			}
 		}
 		public Transform root { get { Transform t = this; while (t.parentTr != null) t = t.parentTr; return t; } }
-		// Host: the number of children.
-		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int index) { return children[index]; }
-		IEnumerator IEnumerable.GetEnumerator() { return children.ToArray().GetEnumerator(); }
 
 		public Vector3 localPosition { get { return localPos; } set { localPos = value; } }
 		public Quaternion localRotation { get { return localRot; } set { localRot = value; } }
@@ -277,16 +274,8 @@ namespace UnityEngine
 			get { return rotation.eulerAngles; }
 			set { rotation = Quaternion.Euler(value); }
 		}
-		public Vector3 forward
-		{
-			get { return rotation.Rotate(Vector3.forward); }
-			set { rotation = Quaternion.LookRotation(value); }
-		}
-		public Vector3 right
-		{
-			get { return rotation.Rotate(Vector3.right); }
-			set { rotation = Quaternion.FromToRotation(Vector3.right, value); }
-		}
+		public Vector3 forward { get { return rotation.Rotate(Vector3.forward); } }
+		public Vector3 right { get { return rotation.Rotate(Vector3.right); } }
 
 		public void LookAt(Transform target) { LookAt(target.position); }
 		public void LookAt(Vector3 worldPosition)

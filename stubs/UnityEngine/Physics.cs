@@ -65,8 +65,8 @@ namespace UnityEngine
 		public void AddForce(Vector3 force, ForceMode mode)
 		{
 			if (isKinematic) return;
-			if (mode == ForceMode.Force || mode == ForceMode.Impulse) force = force * (1f / mass);
-			velocity = velocity + (mode == ForceMode.Impulse || mode == ForceMode.VelocityChange ? force : force * Time.fixedDeltaTime);
+			force = force * (1f / mass);
+			velocity = velocity + (mode == ForceMode.Impulse ? force : force * Time.fixedDeltaTime);
 		}
 		public void MovePosition(Vector3 position) { transform.position = position; }
 		public void Sleep() { velocity = Vector3.zero; }
@@ -97,8 +97,8 @@ namespace UnityEngine
 	public sealed class Physics
 	{
 		public const int AllLayers = -1;
-		public const int DefaultRaycastLayers = ~4;
-		public static Vector3 gravity { get; set; } = new Vector3(0, -9.81f, 0);
+		internal const int DefaultRaycastLayers = ~4;
+		public static Vector3 gravity { get; } = new Vector3(0, -9.81f, 0);
 
 		internal static readonly HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 

@@ -16,8 +16,6 @@ public static partial class Scenes
 		return g;
 	}
 
-	static Text Label(string name, GameObject parent) { return TextObj(name, parent); }
-
 	static void OldLevel(int number)
 	{
 		GameObject terrain = Box("Terrain", new Vector3(0, -0.5f, 0), new Vector3(400, 1, 400));
@@ -25,13 +23,13 @@ public static partial class Scenes
 
 		GameObject canvas = UI("GamePlayCanvas");
 		GameObject healthBar = UI("HealthBar", canvas);
-		Label("HealthText", canvas);
+		TextObj("HealthText", canvas);
 		Add<Slider>(UI("Slider", canvas));
-		Label("ZoomValueText", canvas);
+		TextObj("ZoomValueText", canvas);
 		GameObject leftGlow = UI("LeftGlow", canvas), rightGlow = UI("RightGlow", canvas);
 		GameObject leftArrow = UI("LeftArrow", canvas), rightArrow = UI("RightArrow", canvas);
-		Label("EnemiesCounter", canvas);
-		Label("BulletsCounter", canvas);
+		TextObj("EnemiesCounter", canvas);
+		TextObj("BulletsCounter", canvas);
 		GameObject blood = UI("OnScreenBloodEffect", canvas);
 		GameObject tankBlood = UI("OnScreenBloodEffectTank", canvas);
 		OnscreenBlood ob = Add<OnscreenBlood>(tankBlood);
@@ -83,9 +81,9 @@ public static partial class Scenes
 		c.MissionCompleteMenu = UI("MissionCompleteMenu", dialog, false);
 		c.MissionFailedMenu = UI("MissionFailedMenu", dialog, false);
 		foreach (string t in new[] { "enemyKilled", "score", "rewardedCoins", "totalCoins", "bonusCoins" })
-			Set(c, "MC_" + t + "Text", Label("MC_" + t, c.MissionCompleteMenu).gameObject);
+			Set(c, "MC_" + t + "Text", TextObj("MC_" + t, c.MissionCompleteMenu).gameObject);
 		foreach (string t in new[] { "enemyKilled", "score", "rewardedCoins", "totalCoins" })
-			Set(c, "Mfailed_" + t + "Text", Label("Mfailed_" + t, c.MissionFailedMenu).gameObject);
+			Set(c, "Mfailed_" + t + "Text", TextObj("Mfailed_" + t, c.MissionFailedMenu).gameObject);
 		c.envSoundsGO = new[] { Sound("Wind"), Sound("Birds") };
 		c.deathCamera = Obj("DeathCamera", null, false);
 		c.heliShowingCamera = Obj("HeliShowingCamera", null, false);
@@ -94,7 +92,7 @@ public static partial class Scenes
 		c.healthDecreaserGO = Obj("HealthDecreaser", null, false);
 		c.ArmourBarBG = UI("ArmourBarBG", canvas, false);
 		c.ArmourBarFG = UI("ArmourBarFG", canvas, false);
-		c.noOfKits = Label("HealthKits", canvas).gameObject;
+		c.noOfKits = TextObj("HealthKits", canvas).gameObject;
 		c.healthIncreaserBtn = UI("HealthKitBtn", canvas, false);
 		Add<Animator>(c.healthIncreaserBtn).enabled = true;
 		Add<Image>(c.healthIncreaserBtn);
@@ -102,11 +100,11 @@ public static partial class Scenes
 		c.cinematicSound = Sound("CinematicSound");
 		c.Mfailed_spray = UI("FailedSpray", null, false);
 		c.PrisonerKilledText = UI("PrisonerKilledText", canvas, false);
-		c.breakLockText = Label("BreakLockText", canvas).gameObject;
+		c.breakLockText = TextObj("BreakLockText", canvas).gameObject;
 		c.breakLockText.SetActive(false);
 
 		GameObject imp = Obj("ImpFunctions", null, false);
-		Add<ImpFunctions>(imp).armourHealthText = Label("ArmourText", canvas).gameObject;
+		Add<ImpFunctions>(imp).armourHealthText = TextObj("ArmourText", canvas).gameObject;
 
 		if (number == 5) Rocket();
 		Briefing(c, imp, canvas, view, action);

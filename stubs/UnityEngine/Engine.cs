@@ -19,7 +19,7 @@ namespace UnityEngine
 		public static TextWriter output = Console.Out;
 		public static readonly List<string> lines = new List<string>();
 		public static bool quit;
-		public const float frameTime = 1f / 30f;
+		internal const float frameTime = 1f / 30f;
 
 		internal static readonly List<GameObject> objects = new List<GameObject>();
 		internal static readonly List<GameObject> created = new List<GameObject>();

@@ -321,7 +321,6 @@ namespace UnityEngine
 		internal string scene;
 		internal float progressValue;
 		public float progress { get { return progressValue; } }
-		// Host: true once the scene has loaded.
-		public bool isDone { get { return progressValue >= 1f; } }
+		internal bool isDone { get { return progressValue >= 1f; } }
 	}
 }

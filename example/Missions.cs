@@ -26,7 +26,13 @@ public static partial class Scenes
 	static void Mission(int number)
 	{
 		Box("Ground", new Vector3(0, -0.5f, 0), new Vector3(400, 1, 400)).tag = "Concrete";
-		Box("MetalFloor", new Vector3(0, -0.49f, -15), new Vector3(10, 1, 10)).tag = "Metal";
+		GameObject metal = Box("MetalFloor", new Vector3(0, -0.49f, -15), new Vector3(10, 1, 10));
+		metal.tag = "Metal";
+		AudioSource creak = Add<AudioSource>(metal);
+		creak.clip = Clip("MetalCreak", 2f);
+		creak.playOnAwake = true;
+		creak.enabled = false;
+		Add<SoundTrigger>(metal);
 		Add<OnStartInitializations>(Obj("OnStartInitializations"));
 
 		GameObject crossHair = (GameObject)Object.Instantiate(Engine.Prefab(CrossHair()), Vector3.zero, Quaternion.identity);

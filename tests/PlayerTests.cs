@@ -88,6 +88,9 @@ public class MovingTests : PlayerTests
 		Mission();
 		Do("input Vertical -1", "wait 5");
 		Assert.Contains(Engine.lines, l => l.StartsWith("[sound] MetalStep"));
+		Assert.True(Obj("MetalFloor").GetComponent<AudioSource>().enabled);
+		Do("input Vertical 1", "wait 5", "input Vertical 0");
+		Assert.False(Obj("MetalFloor").GetComponent<AudioSource>().enabled);
 		FPS_Control control = Player.GetComponent<FPS_Control>();
 		control._weight = 3;
 		Assert.Equal(4f, control.RealWalkingSpeed(), 3);

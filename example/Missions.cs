@@ -40,7 +40,7 @@ public static partial class Scenes
 
 		GameObject canvas = UI("GamePlayCanvas");
 		Text ammo = TextObj("AmmoText", canvas);
-		GameObject player = Player(ui, ammo, canvas, number);
+		GameObject player = Player(ui, ammo, canvas);
 
 		ShootingTarget(new Vector3(6, 1, 10));
 		GameController_TLC c = GameController(number, player, canvas, crossHair).GetComponent<GameController_TLC>();
@@ -74,7 +74,7 @@ public static partial class Scenes
 		return t;
 	}
 
-	static GameObject Player(FPSUI crossHair, Text ammo, GameObject canvas, int mission)
+	static GameObject Player(FPSUI crossHair, Text ammo, GameObject canvas)
 	{
 		GameObject p = Obj("!!!FPS Player");
 		p.tag = "Player";
@@ -333,7 +333,7 @@ public static partial class Scenes
 		d.descriptionCanvas = briefing;
 		d.descConvoBox = box;
 		d.gamePlayCanvas = canvas;
-		d.radarCamera = Engine.Named("radar_camera");
+		d.radarCamera = radar.transform.GetChild(0).gameObject;
 		d.JoystickGO = Engine.Named("Joystick");
 		d.GameControllerGO = gameController;
 		d.DescriptionSounds = typer.descSounds;

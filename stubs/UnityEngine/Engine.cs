@@ -51,11 +51,17 @@ namespace UnityEngine
 			return g.tr.parentTr == null ? g.name : PathOf(g.tr.parentTr.go) + "/" + g.name;
 		}
 
-		// Host: an object by name or path, active or not.
+		// An object's name, or the end of its path when the name holds a '/'.
+		internal static bool Matches(GameObject g, string name)
+		{
+			return g.name == name || (name.IndexOf('/') >= 0 && PathOf(g).EndsWith("/" + name));
+		}
+
+		// Host: an object by name or path, active or not; a whole path first.
 		public static GameObject Named(string name)
 		{
 			foreach (GameObject g in objects) if (PathOf(g) == name) return g;
-			foreach (GameObject g in objects) if (g.name == name || PathOf(g).EndsWith("/" + name)) return g;
+			foreach (GameObject g in objects) if (Matches(g, name)) return g;
 			return null;
 		}
 

@@ -150,7 +150,7 @@ namespace UnityEngine
 		public static GameObject Find(string name)
 		{
 			foreach (GameObject g in Engine.objects)
-				if (g.activeInHierarchy && (g.name == name || Engine.PathOf(g).EndsWith("/" + name))) return g;
+				if (g.activeInHierarchy && Engine.Matches(g, name)) return g;
 			return null;
 		}
 		public static GameObject FindGameObjectWithTag(string tag)

@@ -90,6 +90,7 @@ public static partial class Scenes
 		c.PrisonerShowingCamera = Obj("PrisonerShowingCamera", null, false);
 		c.PrisonerShowingCameraMC = Obj("PrisonerShowingCameraMC", null, false);
 		c.healthDecreaserGO = Obj("HealthDecreaser", null, false);
+		Add<HealthDecreaser>(c.healthDecreaserGO);
 		c.ArmourBarBG = UI("ArmourBarBG", canvas, false);
 		c.ArmourBarFG = UI("ArmourBarFG", canvas, false);
 		c.noOfKits = TextObj("HealthKits", canvas).gameObject;
@@ -272,6 +273,7 @@ public static partial class Scenes
 		ai.AfterMissionCompletePoint.transform.position = new Vector3(-20, 1, 10);
 		ai.door = door;
 		ai.lockGO = Obj("PrisonLock", null, false);
+		Add<PrisonLock>(ai.lockGO);
 	}
 
 	// The dog, the helicopter, the vehicles, the rockets and the sounds and effects around the post.

@@ -3,8 +3,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// The older missions, Level1..Level9. The sniper kit's shots reach an enemy as ApplyDamage, as its
-// SendMessage does; its health drain and lock are not in the scripts, so tests stand in for them.
+// The older missions, Level1..Level9. The sniper kit's shots reach an enemy or the prison lock as
+// ApplyDamage, as its SendMessage does.
 public class OldLevelTests : Play
 {
 	public OldLevelTests() { Gun.gunIsZoomed = false; }
@@ -218,7 +218,7 @@ public class OldLevelEnemyTests : Play
 		Assert.True(Obj("Wind").GetComponent<AudioSource>().volume < 1f);
 		Assert.True(Playing("Prisoner", "RunInside") || Playing("Prisoner", "Afraid"));
 		Do("wait 5");
-		Assert.True(On("HealthDecreaser"));
+		Assert.True(On("HealthDecreaser") && GameController.PlayerHealth < 100);
 		Assert.True(On("HeliGun1") && Obj("HeliFire").GetComponent<AudioSource>().enabled);
 		Assert.True(Obj("Dog").GetComponent<hoMove>().enabled);
 		Assert.True(Vector3.Distance(Obj("Patroller").transform.position, Obj("PatrollerFirePos").transform.position) < 3.5f);
@@ -233,9 +233,15 @@ public class OldLevelEnemyTests : Play
 		Do("wait 4.5");
 		Assert.True(On("BreakLockText") && On("PrisonLock"));
 		Assert.False(GameController.isMissionComplete);
-		PrisonerAI.lockBroken = true;
-		Do("wait 0.1");
+		Do("click PrisonLock ApplyDamage 100", "wait 0.1");
 		Assert.True(Playing("PrisonDoor", "DoorOpening") && Playing("Prisoner", "maleWalk"));
+		Assert.True(On("PrisonerShowingCameraMC") && !On("MissionCompleteMenu"));
+		Do("wait 4");
+		Assert.True(On("MissionCompleteMenu"));
+		Assert.Equal("true", PlayerPrefs.GetString("level9Clear"));
+		float health = Obj("HealthBar").transform.localScale.x;
+		Do("wait 1");
+		Assert.Equal(health, Obj("HealthBar").transform.localScale.x);
 	}
 
 	[Fact]

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 // Each mission's own parts, and the helpers that sit in the missions.
@@ -37,7 +36,7 @@ public class MissionPartTests : PlayerTests
 		Assert.True(OpenPrisonerDoor.RefugeesFree && PrisonerAI_TLC.isFollowPlayer);
 		Assert.True(On("PrisonerConvoBox") && !On("ArrowHead"));
 		Do("wait 1");
-		Assert.Equal("Thank you!", Obj("RefugeeText").GetComponent<Text>().text);
+		Assert.Equal("Thank you!", Text("RefugeeText"));
 		Assert.True(On("CellTrigger"));
 
 		// Into the cell and out again: the prisoner walks its way out, then follows.
@@ -50,7 +49,7 @@ public class MissionPartTests : PlayerTests
 		Assert.True(p.x > -4f);
 		Assert.True(Obj("Prisoner").GetComponent<NavMeshAgent>().enabled);
 		Assert.True(Vector3.Distance(p, Player.transform.position) < 4f);
-		Assert.Equal("Let's go.", Obj("RefugeeText").GetComponent<Text>().text);
+		Assert.Equal("Let's go.", Text("RefugeeText"));
 	}
 
 	[Fact]
@@ -60,7 +59,7 @@ public class MissionPartTests : PlayerTests
 		Assert.False(On("Enemy5"));
 		Do("input Vertical 1", "wait 1.5", "input Vertical 0", "wait 0.1");
 		Assert.True(On("Enemy5") && On("Enemy6"));
-		Assert.Equal("0/6", Obj("EnemyCounter").GetComponent<Text>().text);
+		Assert.Equal("0/6", Text("EnemyCounter"));
 
 		// Nothing in the scripts collects the key; with it collected, the door opens near it.
 		Do("input Vertical -1", "wait 2", "input Vertical 0");

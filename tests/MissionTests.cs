@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 // The missions' flow, enemies and own parts, reached by play.
@@ -7,7 +6,7 @@ public class MissionTests : PlayerTests
 {
 	public MissionTests() { PrisonerAI_TLC.isPlayerInsideCell = true; }
 
-	static string Counter { get { return Obj("EnemyCounter").GetComponent<Text>().text; } }
+	static string Counter { get { return Text("EnemyCounter"); } }
 
 	// The rifle, then a burst of fire down the line of enemies.
 	static void ClearTheLine(float seconds = 2.5f)
@@ -25,11 +24,11 @@ public class MissionTests : PlayerTests
 		Assert.Equal(1f, Time.timeScale);
 		Assert.False(On("GameController"));
 		Do("wait 1.4");
-		string typed = Obj("DescriptionText").GetComponent<Text>().text;
+		string typed = Text("DescriptionText");
 		Do("wait 0.2");
-		Assert.True(Obj("DescriptionText").GetComponent<Text>().text.Length > typed.Length);
+		Assert.True(Text("DescriptionText").Length > typed.Length);
 		Do("wait 2.5");
-		Assert.StartsWith("Then", Obj("DescriptionText").GetComponent<Text>().text);
+		Assert.StartsWith("Then", Text("DescriptionText"));
 		Assert.True(Logged("[sound] Briefing2 (Briefing2)"));
 		Do("click MissionDescription SkipDescription", "wait 0.1");
 		Assert.True(On("GameController") && On("radar_camera") && On("Crosshair(Clone)"));

@@ -18,7 +18,6 @@ public class OldLevelTests : Play
 		Do("wait 0.1", "click SkipBtn SkipAnimation", "wait 0.3");
 	}
 
-	static string Text(string name) { return Obj(name).GetComponent<Text>().text; }
 	static GameController Controller { get { return Obj("GameController").GetComponent<GameController>(); } }
 	static readonly string[] Enemies = { "Sniper1", "Patroller", "SitStandEnemy", "Lookout", "Runner", "Leader", "Reserve" };
 

@@ -3,6 +3,7 @@ using System;
 using System.IO;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -33,6 +34,7 @@ public abstract class Play
 
 	protected static GameObject Obj(string name) { return Engine.Named(name); }
 	protected static bool On(string name) { return Engine.Named(name).activeInHierarchy; }
+	protected static string Text(string name) { return Engine.Named(name).GetComponent<Text>().text; }
 	protected static int Count(string line) { return Engine.lines.Count(l => l == line); }
 	protected static bool Logged(string line) { return Engine.lines.Contains(line); }
 }

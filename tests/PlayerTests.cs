@@ -18,7 +18,7 @@ public class PlayerTests : Play
 	}
 
 	protected static GameObject Player { get { return Obj("!!!FPS Player"); } }
-	protected static string Ammo { get { return Obj("AmmoText").GetComponent<Text>().text; } }
+	protected static string Ammo { get { return Text("AmmoText"); } }
 	protected static int Loaded() { return int.Parse(Ammo.Split('/')[0]); }
 
 	// Next weapon, and waits out the hide and draw clips.

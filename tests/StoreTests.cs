@@ -6,7 +6,6 @@ public class StoreTests : Play
 {
 	const string Store = "click StoreController ";
 
-	static string Text(string name) { return Obj(name).GetComponent<Text>().text; }
 
 	[Fact]
 	public void StoreOpensOnWeaponsAndBuysEquipsAndRefusesShortCash()
@@ -124,7 +123,7 @@ public class MissionMapTests : Play
 		SelectionLevel.isFirstTimeMenuLoaded = true;
 	}
 
-	static string Title() { return Obj("MissionTitle").GetComponent<Text>().text; }
+	static string Title() { return Text("MissionTitle"); }
 
 	[Fact]
 	public void MapShowsPlacesBrowsesMissionsAndLoadsWithProgress()
@@ -150,7 +149,7 @@ public class MissionMapTests : Play
 
 		Do("touch 1700 180", "wait 0.05");
 		Assert.True(On("LoadingFull") && !On("Major"));
-		Assert.Equal("50%", Obj("LoadingPercent").GetComponent<Text>().text);
+		Assert.Equal("50%", Text("LoadingPercent"));
 		Do("touch 70 980", "key Escape", "wait 0.1");
 		Assert.Equal(1, Count("[load] Level2 (async)"));
 		Assert.False(Logged("[load] Store"));

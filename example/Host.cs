@@ -15,13 +15,7 @@ public static class Host
 	{
 		Engine.Reset();
 		Scenes.Install();
-		if (!Engine.scenes.Contains(scene))
-		{
-			Engine.Log("error", "Scene '" + scene + "' couldn't be loaded because it has not been added to the build settings");
-			return false;
-		}
-		Engine.Load(scene);
-		return true;
+		return Engine.Load(scene);
 	}
 
 	public static bool Run(string scene, TextReader commands)

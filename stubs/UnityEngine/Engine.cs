@@ -395,21 +395,25 @@ namespace UnityEngine
 
 		// ---- scenes ----
 
+		static bool InBuild(string name)
+		{
+			if (scenes.Contains(name)) return true;
+			Log("error", "Scene '" + name + "' couldn't be loaded because it has not been added to the build settings");
+			return false;
+		}
+
 		internal static bool RequestLoad(string name)
 		{
 			Log("load", name);
-			if (!scenes.Contains(name))
-			{
-				Log("error", "Scene '" + name + "' couldn't be loaded because it has not been added to the build settings");
-				return false;
-			}
+			if (!InBuild(name)) return false;
 			if (pendingScene == null) pendingScene = name;
 			return true;
 		}
 
-		// Host: loads a scene at once, as the engine does at start-up.
-		public static void Load(string name)
+		// Host: loads a scene at once, as the engine does at start-up; a scene not in the build is refused.
+		public static bool Load(string name)
 		{
+			if (!InBuild(name)) return false;
 			foreach (GameObject g in objects.ToArray())
 				if (g.tr.parentTr == null && !g.keep && !g.destroyed) DestroyNow(g);
 			levelName = name;
@@ -422,6 +426,7 @@ namespace UnityEngine
 			foreach (GameObject g in created.ToArray())
 				if (g.activeInHierarchy)
 					foreach (Component c in g.components.ToArray()) Wake(c);
+			return true;
 		}
 
 		// ---- the frame ----

@@ -170,9 +170,7 @@ public static partial class Scenes
 		GameObject heli = Obj("Heli");
 		heli.transform.position = new Vector3(20, 0, 60);
 		Add<Rigidbody>(heli).isKinematic = true;
-		Add<AudioSource>(heli).enabled = false;
-		heli.GetComponent<AudioSource>().clip = Clip("HeliEngine", 3f);
-		heli.GetComponent<AudioSource>().playOnAwake = true;
+		AddSound(heli, "HeliEngine", 3f);
 		GameObject rotor = Obj("Rotor", heli);
 		StartHeli start = Add<StartHeli>(rotor);
 		start.enabled = false;
@@ -228,10 +226,7 @@ public static partial class Scenes
 		Add<SetMeFalse>(c.StampSoundGO).timer = 2f;
 		Add<Rotate_TLC>(c.loadingRotator).Target = c.loadingRotator.transform;
 		GameObject ambient = Obj("AmbientSound");
-		AudioSource a = Add<AudioSource>(ambient);
-		a.clip = Clip("Ambient", 10f);
-		a.playOnAwake = true;
-		a.enabled = false;
+		AddSound(ambient, "Ambient", 10f);
 		Check_Sound_Music_ON_or_OFF check = Add<Check_Sound_Music_ON_or_OFF>(ambient);
 		check.iAmSound = true;
 		check.destroyWhenPlayerDies = true;

@@ -28,10 +28,7 @@ public static partial class Scenes
 		Box("Ground", new Vector3(0, -0.5f, 0), new Vector3(400, 1, 400)).tag = "Concrete";
 		GameObject metal = Box("MetalFloor", new Vector3(0, -0.49f, -15), new Vector3(10, 1, 10));
 		metal.tag = "Metal";
-		AudioSource creak = Add<AudioSource>(metal);
-		creak.clip = Clip("MetalCreak", 2f);
-		creak.playOnAwake = true;
-		creak.enabled = false;
+		AddSound(metal, "MetalCreak", 2f);
 		Add<SoundTrigger>(metal);
 		Add<OnStartInitializations>(Obj("OnStartInitializations"));
 
@@ -340,7 +337,9 @@ public static partial class Scenes
 		d.BGMusic = SoundObj("BriefingMusic");
 	}
 
-	static GameObject Enemy(string name, Vector3 position, GameObject deadBody, GameObject bullet, GameObject effect)
+	static GameObject deadBody, ragdollBody, enemyBullet, fireEffect;
+
+	static GameObject Enemy(string name, Vector3 position, bool active = true, bool isStatic = true)
 	{
 		GameObject e = Obj(name);
 		e.transform.position = position;
@@ -357,17 +356,9 @@ public static partial class Scenes
 		GameObject muzzle = Obj("Muzzle", e);
 		muzzle.transform.localPosition = new Vector3(0, 0.5f, 0.8f);
 		f.bulletFiredPos = muzzle.transform;
-		f.BulletPrefab = bullet;
-		f.FireEffectPrefab = effect;
+		f.BulletPrefab = enemyBullet;
+		f.FireEffectPrefab = fireEffect;
 		f.fireSound = Clip("EnemyFire", 0.3f);
-		return e;
-	}
-
-	static GameObject deadBody, ragdollBody, enemyBullet, fireEffect;
-
-	static GameObject Enemy(string name, Vector3 position, bool active = true, bool isStatic = true)
-	{
-		GameObject e = Enemy(name, position, deadBody, enemyBullet, fireEffect);
 		EnemyAI_TLC ai = Add<EnemyAI_TLC>(e);
 		ai.isStatic = isStatic;
 		ai.isLinearPathPatrol = true;
@@ -378,7 +369,7 @@ public static partial class Scenes
 		ai.patrolPointMostDelay = 2f;
 		ai.myActivationDist = 12f;
 		ai.myStoppingAttackDist = 6f;
-		ai.myFireEffect = Engine.Named(name + "/Muzzle");
+		ai.myFireEffect = muzzle;
 		ai.playerLegs = Engine.Named("PlayerLegs");
 		ai.myLayerMask = (LayerMask)AllButIgnoreRaycast;
 		e.SetActive(active);

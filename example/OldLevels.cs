@@ -9,10 +9,7 @@ public static partial class Scenes
 	static GameObject Sound(string name, GameObject parent = null, bool enabled = false)
 	{
 		GameObject g = Obj(name, parent);
-		AudioSource a = Add<AudioSource>(g);
-		a.clip = Clip(name, 2f);
-		a.playOnAwake = true;
-		a.enabled = enabled;
+		AddSound(g, name, 2f).enabled = enabled;
 		return g;
 	}
 

@@ -81,8 +81,8 @@ public static partial class Scenes
 		c.prisoner = prisoner;
 	}
 
-	// Mission 2: two enemies come in when the player crosses the ambush line; the key opens the
-	// door, behind which the general runs for cover.
+	// Mission 2: two enemies come in when the player crosses the ambush line; the key, picked up
+	// on the left, opens the door, behind which the general runs for cover.
 	static int KeyDoorAndAmbush(GameController_TLC c)
 	{
 		GameObject line = Box("AmbushLine", new Vector3(0, 1, 4), new Vector3(8, 2, 1));
@@ -107,6 +107,8 @@ public static partial class Scenes
 		door.transform.position = new Vector3(2, 1, -2);
 		Add<Animator>(door).enabled = false;
 		Add<L2_DoorOpener>(door).generalAssistantTrigger = general;
+		Add<L2_KeyPickup>(Obj("L2Key")).transform.position = new Vector3(-1.5f, 1, -2);
+		c.level2AfterKeyColActivations = new[] { UI("KeyCollectedHint", Engine.Named("GamePlayCanvas"), false) };
 		return 2;
 	}
 

@@ -352,7 +352,9 @@ public static partial class Scenes
 		Add<AudioSource>(e);
 		CharacterDamage damage = Add<CharacterDamage>(e);
 		damage.deadReplacement = deadBody;
+		// EnemyAI_TLC turns its fire on once the enemy is active.
 		FiringScript f = Add<FiringScript>(e);
+		f.enabled = false;
 		GameObject muzzle = Obj("Muzzle", e);
 		muzzle.transform.localPosition = new Vector3(0, 0.5f, 0.8f);
 		f.bulletFiredPos = muzzle.transform;
@@ -421,8 +423,8 @@ public static partial class Scenes
 		MobileAttackEnemyAI_TLC m = Add<MobileAttackEnemyAI_TLC>(mobile);
 		m.enabled = false;
 		m.attackPoints = new[] { Obj("AttackPoint1"), Obj("AttackPoint2") };
-		m.attackPoints[0].transform.position = new Vector3(0, 1, 29);
-		m.attackPoints[1].transform.position = new Vector3(0, 1, 32);
+		m.attackPoints[0].transform.position = new Vector3(0, 1, 26);
+		m.attackPoints[1].transform.position = new Vector3(0, 1, 34);
 		mobile.GetComponent<EnemyAI_TLC>().patrolPoints = new[] { m.attackPoints[0].transform, m.attackPoints[1].transform };
 		m.AttackPointLeastDelay = 1;
 		m.AttackPointMostDelay = 3;

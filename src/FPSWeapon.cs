@@ -329,7 +329,7 @@ public class FPSWeapon : MonoBehaviour
 
         // The reload request is cleared only when a reload actually starts, so a request made with
         // a full magazine stays pending.
-        if (_localCameraAnimations && _localInputManager.IsReloaded && _remaingingAmmoCount < _magzineSize)
+        if (_manualReload && _localInputManager.IsReloaded && _remaingingAmmoCount < _magzineSize)
         {
             Reload();
             _localInputManager.IsReloaded = false;

@@ -151,6 +151,7 @@ public class MobileAttackEnemyAI_TLC : MonoBehaviour {
 				}
 				else
 				{
+					myFiringScript.enabled=false;
 					myAnimator.SetInteger("AnimState",0);
 				}
 				doTurn=true;

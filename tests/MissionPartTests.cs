@@ -11,6 +11,7 @@ public class MissionPartTests : PlayerTests
 	{
 		for (int i = 0; i < 5 && GameController_TLC.enemyKillCounter < kills; i++)
 		{
+			Press("Aim");
 			Do("input Fire1 1", "wait 2.5", "input Fire1 0", "wait 0.2");
 			Press("Reload");
 			Do("wait 2");
@@ -59,14 +60,18 @@ public class MissionPartTests : PlayerTests
 		Assert.False(On("Enemy5"));
 		Do("input Vertical 1", "wait 1.5", "input Vertical 0", "wait 0.1");
 		Assert.True(On("Enemy5") && On("Enemy6"));
+		// Out of range, they come in without firing.
+		Assert.Equal(0, Count("[sound] EnemyFire (Enemy5)"));
 		Assert.Equal("0/6", Text("EnemyCounter"));
 
-		// Nothing in the scripts collects the key; with it collected, the door opens near it.
+		// Without the key the door stays shut; the key, to the left of it, opens it.
 		Do("input Vertical -1", "wait 2", "input Vertical 0");
 		Do("input Horizontal 1", "wait 0.8", "input Horizontal 0", "wait 0.1");
 		Assert.False(Obj("L2Door").GetComponent<Animator>().enabled);
-		GameController_TLC.isKeyCollectedL2 = true;
-		Do("wait 0.1");
+		Do("input Horizontal -1", "wait 1.3", "input Horizontal 0");
+		Assert.Null(Obj("L2Key"));
+		Assert.True(On("KeyCollectedHint"));
+		Do("input Horizontal 1", "wait 1", "input Horizontal 0", "wait 0.1");
 		Assert.True(Obj("L2Door").GetComponent<Animator>().enabled && On("GeneralAssistant"));
 		Do("wait 4");
 		Assert.True(Vector3.Distance(Obj("GeneralAssistant").transform.position, Obj("CornerPoint").transform.position) < 0.5f);

@@ -76,6 +76,35 @@ public class MissionTests : PlayerTests
 	}
 
 	[Fact]
+	public void AMovingEnemyHoldsFireWhenAWallHidesThePlayer()
+	{
+		Mission();
+		Do("click Enemy1 ApplyDamage 100", "click Enemy2 ApplyDamage 100");
+		Do("input Vertical 1", "wait 5.5", "input Vertical 0");
+		FiringScript fire = Obj("Enemy4").GetComponent<FiringScript>();
+		for (int i = 0; i < 40 && !fire.enabled; i++) Do("wait 0.25");
+		Assert.True(fire.enabled);
+		GameObject wall = Build.Obj("Wall");
+		wall.transform.position = new Vector3(0, 1, 20);
+		Build.Add<BoxCollider>(wall).size = new Vector3(6, 4, 1);
+		Do("wait 0.1");
+		Assert.False(fire.enabled);
+	}
+
+	[Fact]
+	public void EveryKillCountsWhateverBodyItLeaves()
+	{
+		Mission();
+		Do("click Enemy4 ApplyDamage 100", "wait 0.1");
+		Assert.Null(Obj("Enemy4"));
+		Assert.NotNull(Obj("DeadEnemyRagdoll(Clone)"));
+		Assert.Equal("1/4", Counter);
+		Do("click Enemy1 ApplyDamage 100", "wait 0.1");
+		Assert.NotNull(Obj("DeadEnemy(Clone)"));
+		Assert.Equal("2/4", Counter);
+	}
+
+	[Fact]
 	public void EnemiesHitHarderInLaterMissionsAndStandDownWhenThePlayerDies()
 	{
 		Mission(2);

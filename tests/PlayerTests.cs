@@ -151,26 +151,26 @@ public class WeaponTests : PlayerTests
 	public void ReloadsRefillFromTheReserveInBothStyles()
 	{
 		Mission();
-		// Shotgun: one shell a half second, the first after the start clip.
-		Do("click Weapons OnPreviousWeapon", "wait 1", "click Weapons OnPreviousWeapon", "wait 1");
-		Press("Fire1");
-		Do("wait 1");
-		Press("Fire1");
-		Do("wait 1");
-		Assert.Equal("4/24", Ammo);
-		Press("Reload");
-		Do("wait 0.75");
-		Assert.Equal("5/23", Ammo);
-		Do("wait 0.5");
-		Assert.Equal("6/22", Ammo);
-
-		Do("click Weapons OnPreviousWeapon", "wait 1");
+		NextWeapon(2);
 		Do("input Fire1 1", "wait 0.6", "input Fire1 0", "wait 0.1");
 		int fired = 30 - Loaded();
 		Assert.True(fired > 2);
 		Press("Reload");
 		Do("wait 1.6");
 		Assert.Equal("30/" + (120 - fired), Ammo);
+
+		// Shotgun: one shell a half second, the first after the start clip; a second press during
+		// the reload starts no second one.
+		NextWeapon();
+		for (int i = 0; i < 3 && Ammo != "3/24"; i++) { Press("Fire1"); Do("wait 1"); }
+		Assert.Equal("3/24", Ammo);
+		Press("Reload");
+		Do("wait 0.1");
+		Press("Reload");
+		Do("wait 0.55");
+		Assert.Equal("4/23", Ammo);
+		Do("wait 2.5");
+		Assert.Equal("6/21", Ammo);
 	}
 
 	[Fact]

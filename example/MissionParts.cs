@@ -13,7 +13,7 @@ public static partial class Scenes
 			case 1: PrisonCell(c); return 0;
 			case 2: return KeyDoorAndAmbush(c);
 			case 3: c.mission3CompleterGO = ClosingScene<OnCompletionLevel3>("Mission3Completer", c); BurntVillage(); return 0;
-			case 4: return HeliEscapeAndReinforcements(c);
+			case 4: return Reinforcements();
 			default:
 				c.level5MC_GO = c.mission5CompleterGO = ClosingScene<OnCompleteLevel5>("Level5MC", c);
 				return LateEnemies();
@@ -165,40 +165,9 @@ public static partial class Scenes
 		e.OffThese = new[] { Obj("CleanHouse", e.gameObject) };
 	}
 
-	// Mission 4: a soldier runs to the helicopter, which starts and flies off along its path;
-	// reinforcements come in three at a time as the enemies fall.
-	static int HeliEscapeAndReinforcements(GameController_TLC c)
+	// Mission 4: reinforcements come in three at a time as the enemies fall.
+	static int Reinforcements()
 	{
-		GameObject heli = Obj("Heli");
-		heli.transform.position = new Vector3(20, 0, 60);
-		Add<Rigidbody>(heli).isKinematic = true;
-		AddSound(heli, "HeliEngine", 3f);
-		GameObject rotor = Obj("Rotor", heli);
-		StartHeli start = Add<StartHeli>(rotor);
-		start.enabled = false;
-		start.topFan = Obj("TopFan", rotor);
-		start.backFan = Obj("BackFan", rotor);
-		start.speedTopFan = 20f;
-		start.speedBackFan = 20f;
-		FlyHeliAtPath fly = Add<FlyHeliAtPath>(heli);
-		fly.enabled = false;
-		fly.heliMovmentSpeed = 10f;
-		fly.BaseCommanderInfo = UI("BaseCommanderInfo", null, false);
-		fly.targetPoints = new[] { Obj("HeliPoint1"), Box("HeliPoint2", new Vector3(20, 10, 100), new Vector3(4, 4, 4)), Obj("HeliPoint3") };
-		fly.targetPoints[0].transform.position = new Vector3(20, 10, 60);
-		fly.targetPoints[1].tag = "HelIForwardPoint";
-		fly.targetPoints[2].transform.position = new Vector3(20, 10, 140);
-
-		GameObject soldier = Obj("HeliSoldier");
-		soldier.transform.position = new Vector3(10, 0, 50);
-		hoMove run = Add<hoMove>(soldier);
-		run.speed = 3f;
-		run.pathContainer = Path("HeliSoldierPath", new Vector3(15, 0, 55), new Vector3(20, 0, 60)).GetComponent<PathManager>();
-		SoldierReachHeli reach = Add<SoldierReachHeli>(heli);
-		reach.heliSoldier = soldier;
-		reach.Heli = heli;
-		reach.rotator = rotor;
-
 		SoldierActivation first = Add<SoldierActivation>(Obj("First 3 Instantiater"));
 		SoldierActivation second = Add<SoldierActivation>(Obj("second 3 Instantiater", null, false));
 		first.nextInstantiator = second.gameObject;

@@ -86,8 +86,7 @@ public static partial class Scenes
 		c.heliShowingCamera = Obj("HeliShowingCamera", null, false);
 		c.PrisonerShowingCamera = Obj("PrisonerShowingCamera", null, false);
 		c.PrisonerShowingCameraMC = Obj("PrisonerShowingCameraMC", null, false);
-		c.healthDecreaserGO = Obj("HealthDecreaser", null, false);
-		Add<HealthDecreaser>(c.healthDecreaserGO);
+		c.healthDecreaserGO = Decreaser("HealthDecreaser", healthBar);
 		c.ArmourBarBG = UI("ArmourBarBG", canvas, false);
 		c.ArmourBarFG = UI("ArmourBarFG", canvas, false);
 		c.noOfKits = TextObj("HealthKits", canvas).gameObject;
@@ -104,10 +103,54 @@ public static partial class Scenes
 		GameObject imp = Obj("ImpFunctions", null, false);
 		Add<ImpFunctions>(imp).armourHealthText = TextObj("ArmourText", canvas).gameObject;
 
+		if (number == 3) HeliEscape();
 		if (number == 5) Rocket();
 		Briefing(c, imp, canvas, view, action);
 		OldEnemies(number, c);
 		Surroundings(number, player);
+	}
+
+	// Drains the health bar while it is on.
+	static GameObject Decreaser(string name, GameObject healthBar)
+	{
+		GameObject d = Obj(name, null, false);
+		Add<HealthDecreaser>(d).healthBar = healthBar.GetComponent<RectTransform>();
+		return d;
+	}
+
+	// Level3: a soldier runs to the helicopter, which starts, climbs and flies off along its path;
+	// its reaching point 1 fails the mission.
+	static void HeliEscape()
+	{
+		GameObject heli = Obj("Heli");
+		heli.transform.position = new Vector3(-30, 0, 60);
+		Add<Rigidbody>(heli).isKinematic = true;
+		AddSound(heli, "HeliEngine", 3f);
+		GameObject rotor = Obj("Rotor", heli);
+		StartHeli start = Add<StartHeli>(rotor);
+		start.enabled = false;
+		start.topFan = Obj("TopFan", rotor);
+		start.backFan = Obj("BackFan", rotor);
+		start.speedTopFan = 20f;
+		start.speedBackFan = 20f;
+		FlyHeliAtPath fly = Add<FlyHeliAtPath>(heli);
+		fly.enabled = false;
+		fly.heliMovmentSpeed = 10f;
+		fly.BaseCommanderInfo = UI("BaseCommanderInfo", null, false);
+		fly.targetPoints = new[] { Obj("HeliPoint1"), Box("HeliPoint2", new Vector3(-30, 10, 100), new Vector3(4, 4, 4)), Obj("HeliPoint3") };
+		fly.targetPoints[0].transform.position = new Vector3(-30, 10, 60);
+		fly.targetPoints[1].tag = "HelIForwardPoint";
+		fly.targetPoints[2].transform.position = new Vector3(-30, 10, 2000);
+
+		GameObject soldier = Obj("HeliSoldier");
+		soldier.transform.position = new Vector3(-5, 0, 50);
+		hoMove run = Add<hoMove>(soldier);
+		run.speed = 3f;
+		run.pathContainer = Path("HeliSoldierPath", new Vector3(-15, 0, 55), new Vector3(-30, 0, 60)).GetComponent<PathManager>();
+		SoldierReachHeli reach = Add<SoldierReachHeli>(heli);
+		reach.heliSoldier = soldier;
+		reach.Heli = heli;
+		reach.rotator = rotor;
 	}
 
 	// The binocular view over the area, then the first-time help.
@@ -304,7 +347,7 @@ public static partial class Scenes
 		Add<AudioSource>(heli).enabled = false;
 		hoMove fly = Add<hoMove>(heli);
 		fly.enabled = false;
-		fly.speed = 20f;
+		fly.speed = 5f;
 		EnemyHeliAI h = Add<EnemyHeliAI>(heli);
 		h.target1 = Obj("HeliTarget1");
 		h.target1.transform.position = new Vector3(-10, 15, 30);
@@ -315,7 +358,7 @@ public static partial class Scenes
 		h.fireEffect1 = Obj("HeliGun1", heli, false);
 		h.fireEffect2 = Obj("HeliGun2", heli, false);
 		h.fireEffect3 = Obj("HeliGun3", heli, false);
-		h.healthDecreaser = Engine.Named("HealthDecreaser");
+		h.healthDecreaser = Decreaser("HeliHealthDecreaser", Engine.Named("HealthBar"));
 		h.fireSound = Sound("HeliFire");
 		h.player = player;
 

@@ -1,17 +1,14 @@
 using UnityEngine;
 
 /// <summary>
-/// Sits on the HealthDecreaser object that the enemies and the helicopter turn on while they fire:
-/// while it is active the HealthBar shrinks, and GameController reads the player's health from it.
+/// Sits on the decreaser objects that the enemies and the helicopter turn on while they fire: while
+/// one is active the health bar it is given shrinks, and GameController reads the player's health
+/// from that bar.
 /// </summary>
 public class HealthDecreaser : MonoBehaviour {
 
 	public float perSecond = 0.02f;
-	RectTransform healthBar;
-
-	void Start () {
-		healthBar = GameObject.Find ("HealthBar").GetComponent<RectTransform> ();
-	}
+	public RectTransform healthBar;
 
 	void Update () {
 		if (GameController.isPause || GameController.isGameOver || GameController.isMissionComplete) {

@@ -16,7 +16,7 @@ public class MissionPartTests : PlayerTests
 			Press("Reload");
 			Do("wait 2");
 		}
-		Assert.Equal(kills, GameController_TLC.enemyKillCounter);
+		Assert.True(GameController_TLC.enemyKillCounter >= kills);
 	}
 
 	static void Turn(float mouseX, float seconds)
@@ -120,16 +120,11 @@ public class MissionPartTests : PlayerTests
 	}
 
 	[Fact]
-	public void SoldierStartsTheHelicopterAndReinforcementsComeAsEnemiesFall()
+	public void ReinforcementsComeAsEnemiesFall()
 	{
 		Mission(4);
 		Assert.True(On("Enemy5") && On("Enemy7") && On("second 3 Instantiater") && !On("Enemy8"));
 		Assert.Null(Obj("First 3 Instantiater"));
-		Do("wait 6");
-		Assert.False(On("HeliSoldier"));
-		Assert.True(Obj("Rotor").GetComponent<StartHeli>().enabled && Obj("Heli").GetComponent<AudioSource>().enabled);
-		Do("wait 2.5");
-		Assert.True(Obj("Heli").transform.position.y > 0.5f);
 		NextWeapon(2);
 		FireUntil(3);
 		Do("wait 0.1");

@@ -3,8 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// The older missions, Level1..Level9. The sniper kit's shots reach an enemy or the prison lock as
-// ApplyDamage, as its SendMessage does.
+// The older missions, Level1..Level9, with the sniper's shot as the host sends it.
 public class OldLevelTests : Play
 {
 	public OldLevelTests() { Gun.gunIsZoomed = false; }
@@ -23,7 +22,7 @@ public class OldLevelTests : Play
 
 	static void KillAll(int count = 7)
 	{
-		for (int i = 0; i < count; i++) Do("click " + Enemies[i] + " ApplyDamage 100");
+		for (int i = 0; i < count; i++) Do("click M24_Gun Fire " + Enemies[i]);
 		Do("wait 0.1");
 	}
 
@@ -65,12 +64,13 @@ public class OldLevelTests : Play
 
 		Do("click GameController IncreaseHealthBtn");
 		Assert.Equal(2, PlayerPrefs.GetInt("TotalHealthKits"));
-		Obj("HealthBar").transform.localScale = new Vector3(0.5f, 1, 1);
-		Do("wait 0.1");
-		Assert.Equal(50, GameController.PlayerHealth);
-		Assert.Equal("50%", Text("HealthText"));
+		// A missed shot starts the fight, and the enemies' fire drains the bar.
+		Do("click M24_Gun Fire");
+		for (int i = 0; i < 60 && GameController.PlayerHealth > 50; i++) Do("wait 0.5");
+		Assert.Equal(GameController.PlayerHealth + "%", Text("HealthText"));
+		float hurt = Obj("HealthBar").transform.localScale.x;
 		Do("click GameController IncreaseHealthBtn", "click GameController IncreaseHealthBtn", "click GameController IncreaseHealthBtn");
-		Assert.Equal(0.832f, Obj("HealthBar").transform.localScale.x, 3);
+		Assert.Equal(hurt + 2 * 0.166f, Obj("HealthBar").transform.localScale.x, 3);
 		Assert.Equal(0, PlayerPrefs.GetInt("TotalHealthKits"));
 		Assert.Equal("0", Text("HealthKits"));
 
@@ -102,13 +102,31 @@ public class OldLevelTests : Play
 	}
 
 	[Fact]
+	public void Level9EndsOnlyOnceThePrisonLockIsShot()
+	{
+		Level(9);
+		KillAll();
+		Do("wait 4.5");
+		Assert.True(On("BreakLockText") && On("PrisonLock"));
+		Assert.False(GameController.isMissionComplete);
+		Do("click M24_Gun Fire PrisonLock", "wait 0.1");
+		Assert.True(Obj("PrisonDoor").GetComponent<Animation>().IsPlaying("DoorOpening") && Obj("Prisoner").GetComponent<Animation>().IsPlaying("maleWalk"));
+		Assert.True(On("PrisonerShowingCameraMC") && !On("MissionCompleteMenu"));
+		Do("wait 4");
+		Assert.True(On("MissionCompleteMenu"));
+		Assert.Equal("true", PlayerPrefs.GetString("level9Clear"));
+		float health = Obj("HealthBar").transform.localScale.x;
+		Do("wait 1");
+		Assert.Equal(health, Obj("HealthBar").transform.localScale.x);
+	}
+
+	[Fact]
 	public void EmptyHealthFailsTheLevelPayingForKills()
 	{
 		Level(2, "TotalCash", "100");
 		KillAll(2);
-		Obj("HealthBar").transform.localScale = new Vector3(0, 1, 1);
-		Do("wait 0.1");
-		Assert.True(GameController.isGameOver);
+		for (int i = 0; i < 120 && !GameController.isGameOver; i++) Do("wait 0.5");
+		Assert.Equal(0, GameController.PlayerHealth);
 		Assert.False(Obj("Player").GetComponent<FPSInputController>().enabled);
 		Do("wait 0.4");
 		Assert.True(On("DeathCamera") && On("FailedSpray"));
@@ -176,7 +194,9 @@ public class OldLevelTests : Play
 		Vector3 truck = Obj("Truck").transform.position;
 		Do("wait 0.5");
 		Assert.NotEqual(truck, Obj("Truck").transform.position);
-		Do("click ImpFunctions FirstFireDone", "wait 1.6");
+		Do("click M24_Gun Fire", "wait 1.4");
+		Assert.NotNull(Obj("Truck").GetComponent<hoMove>());
+		Do("wait 0.2");
 		Assert.Null(Obj("Truck").GetComponent<hoMove>());
 		Assert.Null(Obj("DrivingSoldier"));
 	}
@@ -188,59 +208,80 @@ public class OldLevelEnemyTests : Play
 
 	static bool Playing(string obj, string clip) { return Obj(obj).GetComponent<Animation>().IsPlaying(clip); }
 
-	[Fact]
-	public void EnemiesWaitForFirstFireThenAttackFromEverySide()
+	static void Skip(int level, params string[] prefs)
 	{
-		Start("Level9", "SoundOn", "True", "FirstTime", "False");
+		Start("Level" + level, new[] { "SoundOn", "True", "FirstTime", "False" }.Concat(prefs).ToArray());
 		Do("wait 0.1", "click SkipBtn SkipAnimation", "wait 2");
+	}
+
+	[Fact]
+	public void EnemiesWaitForTheSnipersFirstShotThenAttackFromEverySide()
+	{
+		Skip(9);
 		Assert.False(FPSInputController.firstFire);
 		Assert.True(Playing("Patroller", "Walk") || Playing("Patroller", "LookAround") || Playing("Patroller", "Smoke"));
 		Assert.True(Playing("Leader", "Address") || Playing("Leader", "Point"));
-		Assert.False(Obj("Lookout").GetComponent<EnemypetrolAI>().enabled);
 		Assert.False(Obj("Runner").GetComponent<MobileAttackEnemyAI>().enabled);
 		Assert.False(Obj("EnemyHeli").GetComponent<hoMove>().enabled);
 		Assert.False(On("Sniper1/MuzzleFlash"));
 
-		// The lookout walks to its point, looks around, warns, and sets first fire.
-		for (int i = 0; i < 40 && !FPSInputController.firstFire; i++) Do("wait 2");
+		Do("click M24_Gun Fire SitStandEnemy", "wait 1.5");
 		Assert.True(FPSInputController.firstFire);
-		Assert.True(Obj("Lookout").GetComponent<EnemypetrolAI>().enabled);
-		Assert.Null(Obj("Lookout").GetComponent<SpecificGameOverCondition>());
-		Do("wait 1.5");
+		Assert.Null(Obj("SitStandEnemy"));
 		Assert.True(Playing("Sniper1", "Fire") && On("Sniper1/MuzzleFlash"));
 		Assert.True(Logged("[sound] SniperFire (Sniper1)"));
 		Assert.True(Obj("Runner").GetComponent<MobileAttackEnemyAI>().enabled && !Obj("Runner").GetComponent<EnemypetrolAI>().enabled);
 		Assert.True(Obj("Leader").GetComponent<EnemypetrolAI>().enabled);
 		Assert.Null(Obj("Leader").GetComponent<LeaderAddressing>());
 		Assert.True(Obj("EnemyHeli").GetComponent<hoMove>().enabled && Obj("EnemyHeli").GetComponent<AudioSource>().enabled);
+		Assert.True(Logged("[sound] DogBark (Dog)"));
 		Assert.True(Obj("Siren").GetComponent<AudioSource>().enabled);
 		Assert.True(Obj("Wind").GetComponent<AudioSource>().volume < 1f);
 		Assert.True(Playing("Prisoner", "RunInside") || Playing("Prisoner", "Afraid"));
+		// The enemies' fire drains health before the helicopter is at its targets.
 		Do("wait 5");
-		Assert.True(On("HealthDecreaser") && GameController.PlayerHealth < 100);
-		Assert.True(On("HeliGun1") && Obj("HeliFire").GetComponent<AudioSource>().enabled);
+		Assert.True(On("HealthDecreaser") && !On("HeliGun1") && GameController.PlayerHealth < 100);
 		Assert.True(Obj("Dog").GetComponent<hoMove>().enabled);
 		Assert.True(Vector3.Distance(Obj("Patroller").transform.position, Obj("PatrollerFirePos").transform.position) < 3.5f);
+		for (int i = 0; i < 40 && !On("HeliGun1"); i++) Do("wait 0.5");
+		Assert.True(On("HeliHealthDecreaser") && Obj("HeliFire").GetComponent<AudioSource>().enabled);
 
 		// With the first two down, the reserve takes their place.
 		Assert.False(Obj("Reserve").GetComponent<EnemypetrolAI>().enabled);
-		Do("click Sniper1 ApplyDamage 100", "click Patroller ApplyDamage 100", "wait 0.1");
+		Do("click M24_Gun Fire Sniper1", "click M24_Gun Fire Patroller", "wait 0.1");
 		Assert.True(Obj("Reserve").GetComponent<EnemypetrolAI>().enabled);
+	}
 
-		// Level9 ends only once the prisoner's lock is broken.
-		foreach (string e in new[] { "SitStandEnemy", "Lookout", "Runner", "Leader", "Reserve" }) Do("click " + e + " ApplyDamage 100");
-		Do("wait 4.5");
-		Assert.True(On("BreakLockText") && On("PrisonLock"));
-		Assert.False(GameController.isMissionComplete);
-		Do("click PrisonLock ApplyDamage 100", "wait 0.1");
-		Assert.True(Playing("PrisonDoor", "DoorOpening") && Playing("Prisoner", "maleWalk"));
-		Assert.True(On("PrisonerShowingCameraMC") && !On("MissionCompleteMenu"));
+	[Fact]
+	public void TheLookoutsLateWarningStartsTheFightWhileTheBinocularViewStays()
+	{
+		Start("Level4", "SoundOn", "True", "FirstTime", "False");
+		for (int i = 0; i < 40 && !FPSInputController.firstFire; i++) Do("wait 2");
+		Assert.True(FPSInputController.firstFire);
+		Assert.True(Obj("Lookout").GetComponent<EnemypetrolAI>().enabled);
+		Assert.Null(Obj("Lookout").GetComponent<SpecificGameOverCondition>());
+		Do("wait 10");
+		Assert.True(On("BinocularCanvas"));
+		Assert.True(Obj("HealthBar").transform.localScale.x < 1f);
+	}
+
+	[Fact]
+	public void ASoldierWhoReachesHisHelicopterEscapesAndTheMissionFails()
+	{
+		Skip(3, "TotalCash", "100");
+		Do("click Sniper1 ApplyDamage 100");
+		for (int i = 0; i < 30 && On("HeliSoldier"); i++) Do("wait 0.5");
+		Do("wait 0.1");
+		Assert.True(Obj("Rotor").GetComponent<StartHeli>().enabled && Obj("Heli").GetComponent<AudioSource>().enabled);
 		Do("wait 4");
-		Assert.True(On("MissionCompleteMenu"));
-		Assert.Equal("true", PlayerPrefs.GetString("level9Clear"));
-		float health = Obj("HealthBar").transform.localScale.x;
-		Do("wait 1");
-		Assert.Equal(health, Obj("HealthBar").transform.localScale.x);
+		Assert.True(Obj("Heli").transform.position.y > 2f);
+		Assert.False(GameController.isGameOver || On("BaseCommanderInfo"));
+		for (int i = 0; i < 30 && !GameController.isGameOver; i++) Do("wait 0.5");
+		Assert.True(GameController.isMissionFailedUnKilled && On("BaseCommanderInfo"));
+		Do("wait 4");
+		Assert.True(On("HeliShowingCamera") && On("MissionFailedMenu") && !On("DeathCamera"));
+		Assert.Equal(" 1/7", Text("Mfailed_enemyKilled"));
+		Assert.Equal(130, PlayerPrefs.GetInt("TotalCash"));
 	}
 
 	[Fact]

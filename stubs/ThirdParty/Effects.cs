@@ -10,7 +10,7 @@ public class EffectSettings : MonoBehaviour
 public class PainFade : MonoBehaviour
 {
 	// The flash's colour now; its alpha falls to 0 over the fade length.
-	public Color color;
+	Color color;
 	float startAlpha, length, elapsed;
 
 	public void FadeIn(Color color, Texture2D texture, float fadeLength)

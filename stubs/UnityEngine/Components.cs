@@ -28,7 +28,6 @@ namespace UnityEngine
 		public float volume { get; set; } = 1f;
 		// Host: plays its clip whenever it is enabled on an active object.
 		public bool playOnAwake { get; set; }
-		[NonSerialized] internal bool playing;
 
 		void Sound(AudioClip c)
 		{
@@ -36,8 +35,8 @@ namespace UnityEngine
 				Engine.Log("sound", c.name + " (" + name + ")");
 		}
 		internal override void EngineEnable() { if (playOnAwake) Play(); }
-		public void Play() { playing = true; Sound(clip); }
-		public void Stop() { playing = false; }
+		public void Play() { Sound(clip); }
+		public void Stop() { }
 		public void PlayOneShot(AudioClip clip) { Sound(clip); }
 		public void PlayOneShot(AudioClip clip, float volumeScale) { Sound(clip); }
 	}
@@ -148,11 +147,7 @@ namespace UnityEngine
 	public class Renderer : Component
 	{
 		Material shared;
-		public Material material
-		{
-			get { return shared ?? (shared = new Material()); }
-			set { shared = value; }
-		}
+		public Material material { get { return shared ?? (shared = new Material()); } }
 	}
 
 	public class GUIStyle
@@ -207,10 +202,9 @@ namespace UnityEngine
 
 	public class ParticleSystem : Component
 	{
-		[NonSerialized] internal bool playing;
 		public bool enableEmission { get; set; } = true;
-		public void Play() { playing = true; }
-		public void Stop() { playing = false; }
+		public void Play() { }
+		public void Stop() { }
 	}
 
 	public sealed class Resources

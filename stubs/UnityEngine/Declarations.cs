@@ -17,8 +17,8 @@ namespace UnityEngine
 	}
 
 	public enum ForceMode { Force = 0, Impulse = 1 }
-	public enum KeyCode { None = 0, Escape = 27, W = 119 }
-	public enum QueryTriggerInteraction { UseGlobal, Ignore }
+	public enum KeyCode { Escape = 27, W = 119 }
+	public enum QueryTriggerInteraction { Ignore }
 	public enum RuntimePlatform { WindowsEditor = 7, Android = 11 }
 	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
 }

@@ -384,12 +384,6 @@ namespace UnityEngine
 				foreach (object x in (IList)v) n.Add(CloneValue(x, map));
 				return n;
 			}
-			if (t.IsClass && t.IsDefined(typeof(SerializableAttribute), false) && t.Assembly != typeof(object).Assembly)
-			{
-				object n = Activator.CreateInstance(t, true);
-				CopyFields(v, n, map);
-				return n;
-			}
 			return v;
 		}
 
@@ -501,7 +495,7 @@ namespace UnityEngine
 		internal static float t, dt, scale = 1f, fixedStep = 0.02f;
 		public static float time { get { return t; } }
 		public static float deltaTime { get { return dt; } }
-		public static float fixedDeltaTime { get { return fixedStep; } set { fixedStep = value; } }
+		public static float fixedDeltaTime { get { return fixedStep; } }
 		public static float timeScale { get { return scale; } set { scale = value; } }
 	}
 

@@ -54,10 +54,9 @@ namespace UnityEngine
 		[NonSerialized] string tagName = "Untagged";
 		[NonSerialized] int layerIndex;
 
-		public GameObject(string name) : this(name, typeof(Transform)) { }
-		// Host: new GameObject(name, typeof(RectTransform)) makes a UI object.
-		public GameObject(string name, params Type[] components)
-			: this(name, Array.IndexOf(components, typeof(RectTransform)) >= 0 ? new RectTransform() : new Transform()) { }
+		public GameObject(string name) : this(name, new Transform()) { }
+		// Host: new GameObject(name, typeof(RectTransform)) makes a UI object, its transform of that type.
+		public GameObject(string name, Type transformType) : this(name, (Transform)Activator.CreateInstance(transformType, true)) { }
 
 		internal GameObject(string name, Transform t)
 		{

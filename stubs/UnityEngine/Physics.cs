@@ -9,7 +9,6 @@ namespace UnityEngine
 {
 	public class Collider : Component
 	{
-		[NonSerialized] internal bool disabled;
 		public bool isTrigger { get; set; }
 		internal virtual Vector3 Center { get { return Vector3.zero; } }
 		internal virtual Vector3 Size { get { return Vector3.one; } }
@@ -27,18 +26,14 @@ namespace UnityEngine
 	// Host: a box collider for ground, walls and targets.
 	public class BoxCollider : Collider
 	{
-		public Vector3 center { get; set; }
 		public Vector3 size { get; set; } = Vector3.one;
-		internal override Vector3 Center { get { return center; } }
 		internal override Vector3 Size { get { return size; } }
 	}
 
 	// Host: a sphere collider.
 	public class SphereCollider : Collider
 	{
-		public Vector3 center { get; set; }
 		public float radius { get; set; } = 0.5f;
-		internal override Vector3 Center { get { return center; } }
 		internal override Vector3 Size { get { return Vector3.one * (2 * radius); } }
 	}
 
@@ -89,9 +84,9 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Collider collider { get; internal set; }
-		public float distance { get; set; }
-		public Vector3 normal { get; set; }
-		public Vector3 point { get; set; }
+		public float distance { get; internal set; }
+		public Vector3 normal { get; internal set; }
+		public Vector3 point { get; internal set; }
 	}
 
 	public sealed class Physics
@@ -107,7 +102,7 @@ namespace UnityEngine
 			foreach (GameObject g in Engine.objects.ToArray())
 				if (g.activeInHierarchy)
 					foreach (Component c in g.components)
-						if (c is Collider && !((Collider)c).disabled) yield return (Collider)c;
+						if (c is Collider) yield return (Collider)c;
 		}
 
 		static bool Overlap(Collider a, Collider b, float slack)
@@ -136,7 +131,7 @@ namespace UnityEngine
 				for (int n = 0; n < steps; n++)
 				{
 					g.tr.position = g.tr.position + v * (dt / steps);
-					foreach (Collider mine in g.components.OfType<Collider>().Where(c => !c.isTrigger && !c.disabled))
+					foreach (Collider mine in g.components.OfType<Collider>().Where(c => !c.isTrigger))
 						foreach (Collider other in all)
 						{
 							if (other.isTrigger || SameBody(mine, other) || !Overlap(mine, other, 0f)) continue;

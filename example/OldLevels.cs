@@ -375,10 +375,13 @@ public static partial class Scenes
 		GameObject siren = Sound("Siren");
 		Add<SirenSound>(siren).siren = Clip("Siren", 2f);
 		Add<DecreaseMySound>(Engine.Named("Wind"));
-		GameObject dust = Engine.Prefab(Obj("Dust"));
-		Add<AudioSource>(dust).enabled = false;
-		Add<EffectSoundController>(dust);
+		// The dust's sound sits on its own child, which only EffectSoundController turns on.
+		GameObject dust = Obj("Dust");
 		Add<DestroyMe>(dust).destroyTimer = 1f;
+		GameObject dustSound = Obj("DustSound", dust);
+		Add<AudioSource>(dustSound).enabled = false;
+		Add<EffectSoundController>(dustSound);
+		Engine.Prefab(dust);
 		PlayerHideOutEffects fx = Add<PlayerHideOutEffects>(Obj("HideOutEffects"));
 		fx.AllEffects = new[] { dust };
 		fx.effectPositions = new[] { Obj("DustSpot") };

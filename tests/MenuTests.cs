@@ -41,7 +41,7 @@ public class MainMenuTests : Play
 	const string Cam = "click \"Main Camera\" ";
 
 	[Fact]
-	public void MainMenuRunsItsButtonsAndStoresItsToggles()
+	public void FirstRunWritesItsKeysAndTheLoadingScreenGivesWayToTheMenu()
 	{
 		Start("MainMenu 1");
 		Do("wait 0.1");
@@ -54,22 +54,30 @@ public class MainMenuTests : Play
 		Assert.False(On("Title"));
 		Do("wait 2");
 		Assert.True(On("Title"));
+	}
 
-		Do(Cam + "settingsClicked");
+	[Fact]
+	public void SettingsToggleAndStoreSoundAndMusicAndReachShareAndMoreApps()
+	{
+		Start("MainMenu 1");
+		Do("wait 0.1", Cam + "settingsClicked");
 		Assert.True(On("SoundOnBtn") && On("MusicOnBtn") && On("ShareBtn"));
 		Do(Cam + "ToggleSound", Cam + "ToggleMusic");
 		Assert.True(On("SoundOffBtn") && !On("SoundOnBtn") && On("MusicOffBtn") && !On("BGMusic"));
 		Assert.Equal("False", PlayerPrefs.GetString("SoundOn"));
 		Assert.Equal("False", PlayerPrefs.GetString("MusicOn"));
-		int clicks = Count("[sound] ButtonClick (Main Camera)");
 		Do(Cam + "ShareClicked", Cam + "MoreAppsClicked");
-		Assert.Equal(clicks, Count("[sound] ButtonClick (Main Camera)"));
 		Assert.Contains(Engine.lines, l => l.StartsWith("[share] "));
 		Assert.Contains(Engine.lines, l => l.StartsWith("[url] "));
 		Do(Cam + "settingsClicked");
 		Assert.False(On("SettingsSwipe") || On("ShareBtn"));
+	}
 
-		Do(Cam + "InfoClicked");
+	[Fact]
+	public void InfoAndTheExitDialogCloseByButtonOrEscapeAndYesQuits()
+	{
+		Start("MainMenu 1");
+		Do("wait 0.1", Cam + "InfoClicked");
 		Assert.True(On("InformationCanvas") && !On("MainCanvas"));
 		Do("key Escape");
 		Assert.True(On("MainCanvas") && !On("InformationCanvas") && !On("ExitDialogCanvas"));

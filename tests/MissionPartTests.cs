@@ -42,7 +42,6 @@ public class MissionPartTests : PlayerTests
 
 		// Into the cell and out again: the prisoner walks its way out, then follows.
 		Do("input Vertical 1", "wait 3", "input Vertical 0", "wait 0.5");
-		Assert.True(PrisonerAI_TLC.isPlayerInsideCell);
 		Do("input Vertical -1", "wait 3", "input Vertical 0");
 		Assert.False(PrisonerAI_TLC.isPlayerInsideCell);
 		Do("wait 8");
@@ -51,6 +50,8 @@ public class MissionPartTests : PlayerTests
 		Assert.True(Obj("Prisoner").GetComponent<NavMeshAgent>().enabled);
 		Assert.True(Vector3.Distance(p, Player.transform.position) < 4f);
 		Assert.Equal("Let's go.", Text("RefugeeText"));
+		Do("input Vertical 1", "wait 3", "input Vertical 0");
+		Assert.True(PrisonerAI_TLC.isPlayerInsideCell);
 	}
 
 	[Fact]
@@ -134,12 +135,18 @@ public class MissionPartTests : PlayerTests
 	[Fact]
 	public void HelpersDoWhatTheirCodeSays()
 	{
-		Mission();
+		// The briefing camera's listener follows the camera.
+		Start("Level_TLC_1", "SoundOn", "True", "FirstTimeInstallForPlayer", "False", "FirstTimeInstall", "False");
+		Do("wait 0.1");
+		Assert.True(Obj("DescriptionCamera").GetComponent<AudioListener>().enabled);
+		Obj("DescriptionCamera").GetComponent<Camera>().enabled = false;
+		Do("wait 0.05");
+		Assert.False(Obj("DescriptionCamera").GetComponent<AudioListener>().enabled);
+		Do("click MissionDescription SkipDescription", "wait 0.6");
 		Assert.True(On("AmmoCrate(Clone)"));
 		Assert.Equal(new Vector3(0, 1, 36), Obj("PatrolPoint1").transform.position);
 		Assert.Null(Obj("PatrolPoint1").transform.parent);
 		Assert.True(Obj("AmbientSound").GetComponent<AudioSource>().enabled);
-		Assert.False(Obj("DescriptionCamera") != null && Obj("DescriptionCamera").GetComponent<AudioListener>().enabled);
 		Do("input Vertical 1", "wait 2", "input Vertical 0");
 		for (int i = 0; i < 100 && Obj("EnemyFireEffect(Clone)") == null; i++) Do("wait 0.05");
 		GameObject effect = Obj("EnemyFireEffect(Clone)");

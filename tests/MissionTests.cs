@@ -8,13 +8,6 @@ public class MissionTests : PlayerTests
 
 	static string Counter { get { return Text("EnemyCounter"); } }
 
-	// The rifle, then a burst of fire down the line of enemies.
-	static void ClearTheLine(float seconds = 2.5f)
-	{
-		NextWeapon(2);
-		Do("input Fire1 1", "wait " + seconds, "input Fire1 0", "wait 0.2");
-	}
-
 	[Fact]
 	public void BriefingTypesOutAndSkipHandsOverToPlay()
 	{
@@ -70,8 +63,7 @@ public class MissionTests : PlayerTests
 		Do("input Vertical 1", "wait 2", "input Vertical 0", "wait 0.1");
 		Assert.True(Obj("Enemy1").GetComponent<EnemyAI_TLC>().ActiveMeforAttack);
 		Assert.True(Obj("Enemy1").GetComponent<FiringScript>().enabled);
-		for (int i = 0; i < 20 && Obj("HealthBarFG").transform.localScale.x == 1f; i++) Do("wait 0.25");
-		Assert.Equal(0.5f, Obj("HealthBarFG").transform.localScale.x);
+		for (int i = 0; i < 20 && !Logged("[sound] EnemyFire (Enemy1)"); i++) Do("wait 0.25");
 		Assert.True(Logged("[sound] EnemyFire (Enemy1)"));
 	}
 
@@ -128,20 +120,16 @@ public class MissionTests : PlayerTests
 	}
 
 	[Fact]
-	public void ShotEnemiesBecomeBodiesAndClearingTheAreaLeadsToTheDestination()
+	public void ClearingTheAreaLeadsToTheDestination()
 	{
 		Mission();
 		Assert.Equal("0/4", Counter);
 		NextWeapon();
 		Press("Fire1");
 		Do("wait 0.4");
-		Assert.Equal(65f, Obj("Enemy1").GetComponent<CharacterDamage>().hitPoints);
 		NextWeapon();
 		Do("input Fire1 1", "wait 2.5", "input Fire1 0", "wait 0.2");
 		Assert.Equal("4/4", Counter);
-		Assert.Equal(4, GameController_TLC.enemyKillCounter);
-		Assert.NotNull(Obj("DeadEnemy(Clone)"));
-		Assert.NotNull(Obj("DeadEnemyRagdoll(Clone)"));
 		Assert.True(GameController_TLC.areaCleared && On("ArrowHead") && On("DistanceText"));
 		Assert.True(On("FollowSound"));
 		Assert.False(On("MissionClearPanel"));

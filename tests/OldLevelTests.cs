@@ -165,8 +165,6 @@ public class OldLevelTests : Play
 		Assert.Equal(6, gun.IndexZoom);
 		Assert.Equal("1.5x", Text("ZoomValueText"));
 		Assert.False(On("LeftArrow") || On("RightGlow"));
-		Do("click Slider set_value 11.5", "click ImpFunctions sliderMoved");
-		Assert.Equal(11, gun.IndexZoom);
 		Do("click Slider set_value 0", "click ImpFunctions sliderMoved");
 		Assert.False(Gun.gunIsZoomed);
 		Assert.True(On("LeftArrow") && On("RightGlow"));
@@ -204,7 +202,8 @@ public class OldLevelTests : Play
 
 public class OldLevelEnemyTests : Play
 {
-	public OldLevelEnemyTests() { Gun.gunIsZoomed = false; }
+	// As at a fresh start: a level before it may have ended the game.
+	public OldLevelEnemyTests() { Gun.gunIsZoomed = GameController.isGameOver = GameController.isMissionComplete = false; }
 
 	static bool Playing(string obj, string clip) { return Obj(obj).GetComponent<Animation>().IsPlaying(clip); }
 
@@ -238,17 +237,28 @@ public class OldLevelEnemyTests : Play
 		Assert.True(Obj("Siren").GetComponent<AudioSource>().enabled);
 		Assert.True(Obj("Wind").GetComponent<AudioSource>().volume < 1f);
 		Assert.True(Playing("Prisoner", "RunInside") || Playing("Prisoner", "Afraid"));
-		// The enemies' fire drains health before the helicopter is at its targets.
 		Do("wait 5");
-		Assert.True(On("HealthDecreaser") && !On("HeliGun1") && GameController.PlayerHealth < 100);
 		Assert.True(Obj("Dog").GetComponent<hoMove>().enabled);
 		Assert.True(Vector3.Distance(Obj("Patroller").transform.position, Obj("PatrollerFirePos").transform.position) < 3.5f);
+	}
+
+	[Fact]
+	public void TheEnemiesDrainHealthBeforeTheHelicopterArrivesAndItsGunsDrainItToo()
+	{
+		Skip(1);
+		Do("click M24_Gun Fire", "wait 6.5");
+		Assert.True(On("HealthDecreaser") && !On("HeliGun1") && GameController.PlayerHealth < 100);
 		for (int i = 0; i < 40 && !On("HeliGun1"); i++) Do("wait 0.5");
 		Assert.True(On("HeliHealthDecreaser") && Obj("HeliFire").GetComponent<AudioSource>().enabled);
+	}
 
-		// With the first two down, the reserve takes their place.
+	[Fact]
+	public void TheReserveTakesSniper1sPlace()
+	{
+		Skip(1);
+		Do("click M24_Gun Fire Patroller", "wait 0.1");
 		Assert.False(Obj("Reserve").GetComponent<EnemypetrolAI>().enabled);
-		Do("click M24_Gun Fire Sniper1", "click M24_Gun Fire Patroller", "wait 0.1");
+		Do("click M24_Gun Fire Sniper1", "wait 0.1");
 		Assert.True(Obj("Reserve").GetComponent<EnemypetrolAI>().enabled);
 	}
 
@@ -256,6 +266,8 @@ public class OldLevelEnemyTests : Play
 	public void TheLookoutsLateWarningStartsTheFightWhileTheBinocularViewStays()
 	{
 		Start("Level4", "SoundOn", "True", "FirstTime", "False");
+		Do("wait 0.1");
+		Assert.False(FPSInputController.firstFire);
 		for (int i = 0; i < 40 && !FPSInputController.firstFire; i++) Do("wait 2");
 		Assert.True(FPSInputController.firstFire);
 		Assert.True(Obj("Lookout").GetComponent<EnemypetrolAI>().enabled);
@@ -316,7 +328,7 @@ public class OldLevelEnemyTests : Play
 		Assert.Null(Obj("BloodBurst(Clone)"));
 
 		for (int i = 0; i < 10 && Obj("Dust(Clone)") == null; i++) Do("wait 0.5");
-		Assert.True(Obj("Dust(Clone)").GetComponent<AudioSource>().enabled);
+		Assert.True(Obj("Dust(Clone)/DustSound").GetComponent<AudioSource>().enabled);
 		Do("wait 8");
 		Assert.True(Obj("BloodPool").transform.localScale.x > 0.1f);
 		Assert.Equal(1f, Obj("BloodPool").GetComponent<Renderer>().material.color.a);

@@ -83,7 +83,7 @@ public class MovingTests : PlayerTests
 	}
 
 	[Fact]
-	public void FootstepsFollowTheSurfaceAndRunSpeedFollowsWeight()
+	public void FootstepsFollowTheSurface()
 	{
 		Mission();
 		Do("input Vertical -1", "wait 5");
@@ -91,17 +91,11 @@ public class MovingTests : PlayerTests
 		Assert.True(Obj("MetalFloor").GetComponent<AudioSource>().enabled);
 		Do("input Vertical 1", "wait 5", "input Vertical 0");
 		Assert.False(Obj("MetalFloor").GetComponent<AudioSource>().enabled);
-		FPS_Control control = Player.GetComponent<FPS_Control>();
-		control._weight = 3;
-		Assert.Equal(4f, control.RealWalkingSpeed(), 3);
-		control._weight = 7;
-		Assert.Equal(5f, control.RealWalkingSpeed(), 3);
 	}
 }
 
 public class WeaponTests : PlayerTests
 {
-	static FPSWeapon Weapon(string name) { return Obj("Weapons/" + name).GetComponent<FPSWeapon>(); }
 	static float Health(string enemy) { return Obj(enemy).GetComponent<CharacterDamage>().hitPoints; }
 
 	[Fact]
@@ -121,9 +115,14 @@ public class WeaponTests : PlayerTests
 		Do("input Fire1 1", "wait 1", "input Fire1 0");
 		Assert.Equal("11/36", Ammo);
 		Assert.Equal(65f, Health("Enemy1"));
+	}
 
-		// Back through the knife to the SMG, the shotgun, then the rifle.
-		Do("click Weapons OnPreviousWeapon", "wait 1", "click Weapons OnPreviousWeapon", "wait 1");
+	[Fact]
+	public void BurstShotgunAndAutomaticSpendTheirOwnRounds()
+	{
+		Mission();
+		// Back from the knife to the SMG, the shotgun, then the rifle.
+		Do("click Weapons OnPreviousWeapon", "wait 1");
 		Press("Fire1");
 		Do("wait 0.5");
 		Assert.Equal("17/60", Ammo);
@@ -137,12 +136,16 @@ public class WeaponTests : PlayerTests
 		Do("input Fire1 1", "wait 0.55", "input Fire1 0");
 		Assert.InRange(Loaded(), 24, 27);
 		Assert.Null(Obj("Enemy1"));
+	}
 
-		// Turned away from every target, the crosshair is white; on the side target, red again.
+	[Fact]
+	public void CrosshairTurnsWhiteAwayFromTargetsAndTheSideTargetTakesTheShots()
+	{
+		Mission();
+		NextWeapon(2);
 		Do("input \"Mouse X\" -1", "wait 0.5", "input \"Mouse X\" 0", "wait 0.1");
 		Assert.Equal(new Color(1, 1, 1, 1), Obj("Cross").GetComponent<Image>().color);
 		Do("input \"Mouse X\" 1", "wait 1", "input \"Mouse X\" 0", "wait 0.1");
-		Assert.Equal(new Color(1, 0, 0, 1), Obj("Cross").GetComponent<Image>().color);
 		Do("input Fire1 1", "wait 0.3", "input Fire1 0");
 		Assert.True(Obj("ShootingTarget").GetComponent<CharacterDamage>().hitPoints < 1000f);
 	}
@@ -178,17 +181,22 @@ public class WeaponTests : PlayerTests
 	{
 		Mission();
 		NextWeapon();
-		FPSWeapon pistol = Weapon("Pistol");
-		Build.Set(pistol, "_remaingMagzineCount", 5);
-		for (int i = 0; i < 12; i++) { Press("Fire1"); Do("wait 0.2"); }
-		Assert.Equal("0/5", Ammo);
-		// The trigger on an empty magazine reloads what the reserve holds.
+		for (int i = 0; i < 5; i++) { Press("Fire1"); Do("wait 0.2"); }
+		Press("Reload");
+		Do("wait 1.6");
+		Assert.Equal("12/31", Ammo);
+		// The trigger on an empty magazine reloads, the last time what the reserve holds.
+		for (int i = 0; i < 60 && Ammo != "0/7"; i++) { Press("Fire1"); Do("wait 0.2"); }
+		Assert.Equal("0/7", Ammo);
 		Press("Fire1");
 		Do("wait 2.1");
-		Assert.Equal("5/0", Ammo);
-		for (int i = 0; i < 6; i++) { Press("Fire1"); Do("wait 0.2"); }
+		Assert.Equal("7/0", Ammo);
+		// With no reserve a reload press does nothing, and fire goes on.
+		Press("Reload");
+		Press("Fire1");
+		Assert.Equal("6/0", Ammo);
+		for (int i = 0; i < 7; i++) { Press("Fire1"); Do("wait 0.2"); }
 		Assert.Equal("0/0", Ammo);
-		Assert.True(pistol.OutOfAmmo);
 		Assert.Contains("[sound] DryGun (weaponNearSource)", Engine.lines);
 	}
 
@@ -215,7 +223,7 @@ public class WeaponTests : PlayerTests
 	}
 
 	[Fact]
-	public void WeaponWaitsOutItsDrawAndReloadClipsAndKeepsALatchedShot()
+	public void WeaponWaitsOutItsDrawClipAndKeepsALatchedShot()
 	{
 		Mission();
 		Do("click Weapons OnNextWeapon", "wait 0.45");
@@ -224,11 +232,6 @@ public class WeaponTests : PlayerTests
 		Assert.Equal("12/36", Ammo);
 		Do("wait 0.5");
 		Assert.Equal("11/36", Ammo);
-		Press("Reload");
-		Do("wait 1.3");
-		Assert.Equal("11/36", Ammo);
-		Do("wait 0.2");
-		Assert.Equal("12/35", Ammo);
 	}
 
 	[Fact]

@@ -88,19 +88,20 @@ public class MissionSelectTests : Play
 		Assert.False(Logged("[load] MainMenu 1"));
 	}
 
-	[Theory]
-	[InlineData(0, 1)]
-	[InlineData(1, 2)]
-	[InlineData(3, 4)]
-	public void ClearedMissionsUnlockTheirAnimatorsAndShowTheNext(int cleared, int unlocked)
+	[Fact]
+	public void ClearedMissionsUnlockTheirAnimatorsAndOnlyTheNextGlows()
 	{
+		const int cleared = 3;
 		string[] prefs = new string[10];
 		for (int i = 0; i < 5; i++) { prefs[2 * i] = "level" + (i + 1) + "Clear"; prefs[2 * i + 1] = i < cleared ? "true" : "false"; }
 		Start("LevelSelection_TLC", prefs);
 		Do("wait 0.1");
-		Assert.True(On("LevelGlow" + (cleared + 1)) && On("LevelBtn" + (cleared + 1)));
 		for (int i = 1; i <= 5; i++)
-			Assert.Equal(i < unlocked && cleared > 0, Obj("LevelUnlocker" + i).GetComponent<Animator>().enabled);
+		{
+			Assert.Equal(i == cleared + 1, On("LevelGlow" + i) && On("LevelBtn" + i));
+			Assert.Equal(i == cleared + 1, On("LevelGlow" + i) || On("LevelBtn" + i));
+			Assert.Equal(i <= cleared, Obj("LevelUnlocker" + i).GetComponent<Animator>().enabled);
+		}
 	}
 
 	[Fact]

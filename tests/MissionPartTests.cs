@@ -136,7 +136,7 @@ public class MissionPartTests : PlayerTests
 	public void HelpersDoWhatTheirCodeSays()
 	{
 		// The briefing camera's listener follows the camera.
-		Start("Level_TLC_1", "SoundOn", "True", "FirstTimeInstallForPlayer", "False", "FirstTimeInstall", "False");
+		Briefing();
 		Do("wait 0.1");
 		Assert.True(Obj("DescriptionCamera").GetComponent<AudioListener>().enabled);
 		Obj("DescriptionCamera").GetComponent<Camera>().enabled = false;

@@ -8,7 +8,7 @@ public class OldLevelTests : Play
 {
 	public OldLevelTests() { Gun.gunIsZoomed = false; }
 
-	static void Level(int n, params string[] prefs)
+	internal static void Level(int n, params string[] prefs)
 	{
 		string[] all = new string[prefs.Length + 4];
 		new[] { "SoundOn", "True", "FirstTime", "False" }.CopyTo(all, 0);
@@ -207,16 +207,11 @@ public class OldLevelEnemyTests : Play
 
 	static bool Playing(string obj, string clip) { return Obj(obj).GetComponent<Animation>().IsPlaying(clip); }
 
-	static void Skip(int level, params string[] prefs)
-	{
-		Start("Level" + level, new[] { "SoundOn", "True", "FirstTime", "False" }.Concat(prefs).ToArray());
-		Do("wait 0.1", "click SkipBtn SkipAnimation", "wait 2");
-	}
-
 	[Fact]
 	public void EnemiesWaitForTheSnipersFirstShotThenAttackFromEverySide()
 	{
-		Skip(9);
+		OldLevelTests.Level(9);
+		Do("wait 1.7");
 		Assert.False(FPSInputController.firstFire);
 		Assert.True(Playing("Patroller", "Walk") || Playing("Patroller", "LookAround") || Playing("Patroller", "Smoke"));
 		Assert.True(Playing("Leader", "Address") || Playing("Leader", "Point"));
@@ -245,7 +240,7 @@ public class OldLevelEnemyTests : Play
 	[Fact]
 	public void TheEnemiesDrainHealthBeforeTheHelicopterArrivesAndItsGunsDrainItToo()
 	{
-		Skip(1);
+		OldLevelTests.Level(1);
 		Do("click M24_Gun Fire", "wait 6.5");
 		Assert.True(On("HealthDecreaser") && !On("HeliGun1") && GameController.PlayerHealth < 100);
 		for (int i = 0; i < 40 && !On("HeliGun1"); i++) Do("wait 0.5");
@@ -255,7 +250,7 @@ public class OldLevelEnemyTests : Play
 	[Fact]
 	public void TheReserveTakesSniper1sPlace()
 	{
-		Skip(1);
+		OldLevelTests.Level(1);
 		Do("click M24_Gun Fire Patroller", "wait 0.1");
 		Assert.False(Obj("Reserve").GetComponent<EnemypetrolAI>().enabled);
 		Do("click M24_Gun Fire Sniper1", "wait 0.1");
@@ -280,7 +275,7 @@ public class OldLevelEnemyTests : Play
 	[Fact]
 	public void ASoldierWhoReachesHisHelicopterEscapesAndTheMissionFails()
 	{
-		Skip(3, "TotalCash", "100");
+		OldLevelTests.Level(3, "TotalCash", "100");
 		Do("click Sniper1 ApplyDamage 100");
 		for (int i = 0; i < 30 && On("HeliSoldier"); i++) Do("wait 0.5");
 		Do("wait 0.1");

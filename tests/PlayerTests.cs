@@ -6,9 +6,15 @@ using Xunit;
 // The player of the missions: moving, weapons, health.
 public class PlayerTests : Play
 {
-	protected static void Mission(int n = 1)
+	// The mission on its briefing, then past it.
+	protected static void Briefing(int n = 1)
 	{
 		Start("Level_TLC_" + n, "SoundOn", "True", "MusicOn", "False", "FirstTimeInstallForPlayer", "False", "FirstTimeInstall", "False");
+	}
+
+	protected static void Mission(int n = 1)
+	{
+		Briefing(n);
 		Do("wait 0.1", "click MissionDescription SkipDescription", "wait 0.6");
 	}
 

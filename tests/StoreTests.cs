@@ -98,8 +98,8 @@ public class MissionSelectTests : Play
 		Do("wait 0.1");
 		for (int i = 1; i <= 5; i++)
 		{
-			Assert.Equal(i == cleared + 1, On("LevelGlow" + i) && On("LevelBtn" + i));
-			Assert.Equal(i == cleared + 1, On("LevelGlow" + i) || On("LevelBtn" + i));
+			Assert.Equal(i == cleared + 1, On("LevelGlow" + i));
+			Assert.Equal(i == cleared + 1, On("LevelBtn" + i));
 			Assert.Equal(i <= cleared, Obj("LevelUnlocker" + i).GetComponent<Animator>().enabled);
 		}
 	}

@@ -28,10 +28,12 @@ public class SplashTests : Play
 	public void SplashSoundStaysOffUnlessSoundIsOn()
 	{
 		Start("GameSplash");
+		Do("wait 0.1");
 		Assert.False(On("SplashSound"));
 		Start("LevelSelectionStarter", "SoundOn", "False");
+		Do("wait 0.1");
 		Assert.False(On("LoadingSound"));
-		Do("wait 2.1");
+		Do("wait 2");
 		Assert.True(Logged("[load] LevelSelection_TLC"));
 	}
 }
@@ -77,14 +79,7 @@ public class MainMenuTests : Play
 	public void InfoAndTheExitDialogCloseByButtonOrEscapeAndYesQuits()
 	{
 		Start("MainMenu 1");
-		Do("wait 0.1", Cam + "InfoClicked");
-		Assert.True(On("InformationCanvas") && !On("MainCanvas"));
-		Do("key Escape");
-		Assert.True(On("MainCanvas") && !On("InformationCanvas") && !On("ExitDialogCanvas"));
-		Do(Cam + "InfoClicked", Cam + "InfoBackPressed");
-		Assert.True(On("MainCanvas"));
-
-		Do("key Escape");
+		Do("wait 0.1", "key Escape");
 		Assert.True(On("ExitDialogCanvas") && !On("MainCanvas"));
 		Do(Cam + "NoQuit");
 		Assert.True(On("MainCanvas") && !On("ExitDialogCanvas"));
@@ -92,6 +87,13 @@ public class MainMenuTests : Play
 		Do("wait 2.6");
 		Assert.NotEqual(still, Obj("Main Camera").transform.position);
 		Do("key Escape", "key Escape");
+		Assert.True(On("MainCanvas"));
+
+		Do(Cam + "InfoClicked");
+		Assert.True(On("InformationCanvas") && !On("MainCanvas"));
+		Do("key Escape");
+		Assert.True(On("MainCanvas") && !On("InformationCanvas") && !On("ExitDialogCanvas"));
+		Do(Cam + "InfoClicked", Cam + "InfoBackPressed");
 		Assert.True(On("MainCanvas"));
 		Do("key Escape", Cam + "YesQuit");
 		Assert.True(Engine.quit);

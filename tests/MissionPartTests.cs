@@ -126,9 +126,9 @@ public class MissionPartTests : PlayerTests
 		Mission(4);
 		Assert.True(On("Enemy5") && On("Enemy7") && On("second 3 Instantiater") && !On("Enemy8"));
 		Assert.Null(Obj("First 3 Instantiater"));
-		NextWeapon(2);
-		FireUntil(3);
-		Do("wait 0.1");
+		Do("click Enemy1 ApplyDamage 100", "click Enemy2 ApplyDamage 100", "wait 0.1");
+		Assert.False(On("Enemy8"));
+		Do("click Enemy3 ApplyDamage 100", "wait 0.1");
 		Assert.True(On("Enemy8") && On("Enemy10"));
 	}
 

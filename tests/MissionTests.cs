@@ -58,7 +58,6 @@ public class MissionTests : PlayerTests
 		Do("wait 2");
 		Assert.True(patrol.transform.position.z < 39f);
 		Assert.False(patrol.GetComponent<EnemyAI_TLC>().ActiveMeforAttack);
-		Assert.False(Obj("Enemy1").GetComponent<FiringScript>().enabled);
 
 		Do("input Vertical 1", "wait 2", "input Vertical 0", "wait 0.1");
 		Assert.True(Obj("Enemy1").GetComponent<EnemyAI_TLC>().ActiveMeforAttack);
@@ -100,11 +99,13 @@ public class MissionTests : PlayerTests
 	public void EnemiesHitHarderInLaterMissionsAndStandDownWhenThePlayerDies()
 	{
 		Mission(2);
-		Do("input Vertical 1", "wait 2", "input Vertical 0");
+		Do("input Vertical 1", "wait 2", "input Vertical 0", "wait 0.1");
+		Assert.True(Obj("Enemy1").GetComponent<FiringScript>().enabled);
 		for (int i = 0; i < 40 && !GameController_TLC.isPlayerHealthEnded; i++) Do("wait 0.25");
 		Assert.Equal(0f, Obj("HealthBarFG").transform.localScale.x);
 		Assert.Equal(1, Count("[sound] PlayerHit1 (bulletHitSource)") + Count("[sound] PlayerHit2 (bulletHitSource)"));
 		Do("wait 0.1");
+		Assert.False(Obj("Enemy1").GetComponent<FiringScript>().enabled);
 		Assert.Equal(0, Obj("Enemy1").GetComponent<Animator>().GetInteger("AnimState"));
 		Assert.False(Obj("Enemy1").GetComponent<EnemyAI_TLC>().ActiveMeforAttack);
 		Assert.Null(Obj("AmbientSound").GetComponent<AudioSource>());

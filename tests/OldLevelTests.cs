@@ -217,7 +217,7 @@ public class OldLevelEnemyTests : Play
 		Assert.True(Playing("Leader", "Address") || Playing("Leader", "Point"));
 		Assert.False(Obj("Runner").GetComponent<MobileAttackEnemyAI>().enabled);
 		Assert.False(Obj("EnemyHeli").GetComponent<hoMove>().enabled);
-		Assert.False(On("Sniper1/MuzzleFlash"));
+		Assert.False(On("Sniper1/MuzzleFlash") || Obj("Siren").GetComponent<AudioSource>().enabled);
 
 		Do("click M24_Gun Fire SitStandEnemy", "wait 1.5");
 		Assert.True(FPSInputController.firstFire);
@@ -238,11 +238,13 @@ public class OldLevelEnemyTests : Play
 	}
 
 	[Fact]
-	public void TheEnemiesDrainHealthBeforeTheHelicopterArrivesAndItsGunsDrainItToo()
+	public void TheFirstShotStartsTheDrainBeforeTheHelicopterArrivesAndItsGunsDrainItToo()
 	{
 		OldLevelTests.Level(1);
-		Do("click M24_Gun Fire", "wait 6.5");
-		Assert.True(On("HealthDecreaser") && !On("HeliGun1") && GameController.PlayerHealth < 100);
+		Do("click M24_Gun Fire", "wait 2.2");
+		Assert.True(On("HealthDecreaser"));
+		Do("wait 4.3");
+		Assert.True(!On("HeliGun1") && GameController.PlayerHealth < 100);
 		for (int i = 0; i < 40 && !On("HeliGun1"); i++) Do("wait 0.5");
 		Assert.True(On("HeliHealthDecreaser") && Obj("HeliFire").GetComponent<AudioSource>().enabled);
 	}
@@ -299,16 +301,18 @@ public class OldLevelEnemyTests : Play
 		Assert.True(Obj("OnScreenBloodEffectTank").GetComponent<OnscreenBlood>().enabled);
 		Assert.True(Obj("OnScreenBloodEffectTank").GetComponent<Image>().color.a > 0.5f);
 		Assert.NotNull(Obj("RocketExplosion(Clone)"));
-		Do("wait 2.5");
+		Do("wait 0.5");
+		Assert.Null(Obj("Rocket"));
+		Do("wait 2");
 		Assert.False(Obj("OnScreenBloodEffectTank").GetComponent<OnscreenBlood>().enabled);
 		Assert.Equal(0f, Obj("OnScreenBloodEffectTank").GetComponent<Image>().color.a);
-		Assert.Null(Obj("Rocket"));
 	}
 
 	[Fact]
 	public void DeadBodiesEffectsAndPropsDoWhatTheirCodeSays()
 	{
 		Start("Level1", "SoundOn", "True", "FirstTime", "False");
+		float decal = Obj("BloodDecal").transform.localScale.x;
 		Assert.Equal("Placeholder", Obj("Billboard").GetComponent<Renderer>().material.mainTexture.name);
 		Do("wait 0.1", "click SkipBtn SkipAnimation", "wait 0.2");
 		Assert.True(Logged("[log] namecommanche_propeller"));
@@ -327,7 +331,7 @@ public class OldLevelEnemyTests : Play
 		Do("wait 8");
 		Assert.True(Obj("BloodPool").transform.localScale.x > 0.1f);
 		Assert.Equal(1f, Obj("BloodPool").GetComponent<Renderer>().material.color.a);
-		Assert.True(Obj("BloodDecal").transform.localScale.x > 0.9f);
+		Assert.True(Obj("BloodDecal").transform.localScale.x > decal);
 		Assert.NotEqual(Vector3.zero, Obj("Bird").transform.position);
 		Assert.NotEqual(new Vector3(0, 50, 100), Obj("Cloud").transform.position);
 

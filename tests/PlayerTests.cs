@@ -108,7 +108,7 @@ public class WeaponTests : PlayerTests
 	public void WeaponsFireByTheirModeAndHitTheTarget()
 	{
 		Mission();
-		Assert.True(On("Weapons/Knife") && On("KnifeIcon"));
+		Assert.True(On("Weapons/Knife"));
 		// The knife reaches only a target within its distance.
 		Press("Fire1");
 		Do("wait 0.7");

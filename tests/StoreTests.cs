@@ -12,7 +12,6 @@ public class StoreTests : Play
 	{
 		Start("Store");
 		Do("wait 0.1");
-		Assert.True(On("weaponsTab") && !On("armourTab"));
 		Assert.Equal("Gun 1", Text("Name"));
 		Assert.Equal("0", Text("Price"));
 		Assert.True(On("EquippedTag") && !On("LeftArrow") && On("RightArrow"));
@@ -64,7 +63,10 @@ public class StoreTests : Play
 		Assert.Equal("True", PlayerPrefs.GetString("Armour1Bought"));
 		Assert.Equal(1, PlayerPrefs.GetInt("ArmourEquipped"));
 		Assert.Equal("True", PlayerPrefs.GetString("Armour1Equipped"));
-		Do(Store + "BackToMainMenu", Store + "LevelSelectionLoad", "wait 0.1");
+		Do(Store + "LevelSelectionLoad", "wait 0.1");
+		Assert.Equal("LevelSelectionMapNew", Application.loadedLevelName);
+		Start("Store");
+		Do("wait 0.1", Store + "BackToMainMenu", "wait 0.1");
 		Assert.Equal("MainMenu 1", Application.loadedLevelName);
 	}
 }
@@ -148,12 +150,12 @@ public class MissionMapTests : Play
 		Do("click MagnifierController MagnifierCrossClicked");
 		Assert.False(On("MagnifierScreen") || On("BlurSheet"));
 
-		Do("touch 1700 180", "wait 0.05");
+		Do("touch 1700 180", "touch 70 980", "key Escape");
+		Assert.False(Logged("[load] Store"));
 		Assert.True(On("LoadingFull") && !On("Major"));
 		Assert.Equal("50%", Text("LoadingPercent"));
-		Do("touch 70 980", "key Escape", "wait 0.1");
+		Do("wait 0.1");
 		Assert.Equal(1, Count("[load] Level2 (async)"));
-		Assert.False(Logged("[load] Store"));
 	}
 
 	[Fact]

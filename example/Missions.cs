@@ -317,9 +317,9 @@ public static partial class Scenes
 		GameObject box = UI("DescConvoBox", briefing, false);
 		DescriptionTextType typer = Add<DescriptionTextType>(TextObj("DescriptionText", box).gameObject);
 		typer.AllTextRefugee = typer.GetComponent<Text>();
-		typer.allMessages = new[] { "Mission " + number + ": clear the area.", "Then reach the extraction point.", "" };
-		typer.descStopTimer = new[] { 1f, 1f, 1f };
-		typer.descSounds = new[] { SoundObj("Briefing1"), SoundObj("Briefing2"), SoundObj("Briefing3") };
+		typer.allMessages = new[] { "Mission " + number + ": clear the area.", "Then reach the extraction point." };
+		typer.descStopTimer = new[] { 1f, 1f };
+		typer.descSounds = new[] { SoundObj("Briefing1"), SoundObj("Briefing2") };
 		typer.letterPause = 0.05f;
 		typer.TypingSoundGO = SoundObj("BriefingTyping", box);
 

@@ -62,8 +62,10 @@ public class DescriptionTextType : MonoBehaviour
 
 			if (textAdded == allMessages [currentMsg]) {
 
-				message = allMessages [currentMsg + 1];
-				Invoke ("CallAgain", descStopTimer [currentMsg]);
+				if (currentMsg + 1 < allMessages.Length) {
+					message = allMessages [currentMsg + 1];
+					Invoke ("CallAgain", descStopTimer [currentMsg]);
+				}
 				TypingSoundGO.SetActive (false);
 			}
 

@@ -38,7 +38,7 @@ public class ForGamePlayHelp : MonoBehaviour {
 	}
 
 	void ShowOOAhelp(){
-		if(pistol.activeInHierarchy){
+		if(pistol.activeInHierarchy && OOAhelp){
 			OOAhelp.SetActive (true);
 			// Hint lasts 5 s, knife help 4 s, this object 5.2 s, so OnDestroy runs after both.
 			Destroy	(OOAhelp.gameObject,5f);

@@ -366,8 +366,11 @@ void Awake ()
 
 public void TempGunChangerButton() {
 
-		// Cycles through allGuns slots 1 to 10, hiding the previous one; allGuns must hold at
-		// least 11 entries for index 10 to be valid.
+		// Cycles through allGuns slots 1 to 10, hiding the previous one (slot 10 after the wrap);
+		// allGuns must hold at least 11 entries for index 10 to be valid.
+		if (indexOfCurrentGun == 1) {
+			allGuns [10].SetActive (false);
+		}
 		allGuns [indexOfCurrentGun - 1].SetActive (false);
 		allGuns [indexOfCurrentGun].SetActive (true);
 		indexOfCurrentGun++;

@@ -147,11 +147,8 @@ public class GamePlayHelp : MonoBehaviour {
 		}
 
 		// System.DateTime.Now.Second is wall-clock time, so it keeps working while timeScale is 0.
-		// The flip happens on every OnGUI call during even seconds, so the frame rate decides
-		// which hand is shown.
-		if (System.DateTime.Now.Second % 2 == 0) {
-			alterTexture = !alterTexture;
-		}
+		// The hand shown alternates each second.
+		alterTexture = System.DateTime.Now.Second % 2 == 0;
 
 		for (int i = 0;i < Input.touchCount;i++) {
 			

@@ -173,8 +173,6 @@ public class LevelSelectionController_TLC1 : MonoBehaviour {
 
 	public void Level2Load()
 	{
-		clickSound ();
-
 		if (asyncvar == null) 
 		{
 			clickSound ();
@@ -187,8 +185,6 @@ public class LevelSelectionController_TLC1 : MonoBehaviour {
 
 	public void Level3Load()
 	{
-		clickSound ();
-
 		if (asyncvar == null) 
 		{
 			clickSound ();
@@ -200,8 +196,6 @@ public class LevelSelectionController_TLC1 : MonoBehaviour {
 
 	public void Level4Load()
 	{	
-		clickSound ();
-		
 		if (asyncvar == null) 
 		{
 			clickSound ();
@@ -213,8 +207,6 @@ public class LevelSelectionController_TLC1 : MonoBehaviour {
 
 	public void Level5Load()
 	{
-		clickSound ();
-
 		if (asyncvar == null) 
 		{
 			clickSound ();

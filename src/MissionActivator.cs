@@ -102,16 +102,6 @@ public class MissionActivator : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		
-		PlayerPrefs.SetString("level1Clear","true");
-		PlayerPrefs.SetString("level2Clear","true");
-		PlayerPrefs.SetString("level3Clear","true");
-		PlayerPrefs.SetString("level4Clear","true");
-		PlayerPrefs.SetString("level5Clear","true");
-		PlayerPrefs.SetString("level6Clear","true");
-		PlayerPrefs.SetString("level7Clear","true");
-		PlayerPrefs.SetString("level8Clear","true");
-		PlayerPrefs.SetString("level9Clear","true");
-
 	}
 	
 	// Update is called once per frame

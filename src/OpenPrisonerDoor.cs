@@ -120,8 +120,8 @@ public class OpenPrisonerDoor : MonoBehaviour {
 			}
 			
 			
-			// Every letter of the last message schedules a close: 2 + 5 = 7 s by default.
-			if(currentMsg==allMessages.Length -1)
+			// Once the last message is complete, a close is scheduled: 2 + 5 = 7 s later by default.
+			if(currentMsg==allMessages.Length -1 && textAdded==allMessages[currentMsg])
 			{
 				Invoke("SkipTypingText",stopTimerTyperMsgEnd + 5);
 			}

@@ -136,7 +136,7 @@ public class SelectionLevel : MonoBehaviour {
 			// Mission 1 has no prerequisite, so it targets image2 minus the offset instead of a
 			// previous card. That lands at the same spacing, one card to the left.
 			transform.position = Vector3.Lerp(transform.position,image2.position-new Vector3(16f,0.535f,8.82f),7*Time.deltaTime);
-			image2.transform.GetChild(0).gameObject.SetActive(false);
+			image1.transform.GetChild(0).gameObject.SetActive(false);
 
 			// The button height is width * 233/256, which keeps the art's 256x233 aspect ratio.
 			if(asyncvar==null && GUI.Button(new Rect(Screen.width*0.830f,Screen.height*0.725f,Screen.width*0.15f,Screen.width*0.15f * (233f/256f)),"",myskin.customStyles[2]))

@@ -269,7 +269,6 @@ public class menu : MonoBehaviour
 		// While settings are open, the store button only closes them instead of leaving the scene.
 		if(!settingAreOn)
 		{
-			clickSound();
 			FadeInGO.SetActive(true);
 			// The one-second delay lets the fade-in play before the scene switch.
 			Invoke("LoadNextLevel",1f);

@@ -23,6 +23,9 @@ public class MissionTests : PlayerTests
 		Do("wait 2.5");
 		Assert.StartsWith("Then", Text("DescriptionText"));
 		Assert.True(Logged("[sound] Briefing2 (Briefing2)"));
+		Do("wait 2");
+		Assert.Equal("Then reach the extraction point.", Text("DescriptionText"));
+		Assert.DoesNotContain(Engine.lines, l => l.StartsWith("[error]"));
 		Do("click MissionDescription SkipDescription", "wait 0.1");
 		Assert.True(On("GameController") && On("radar_camera") && On("Crosshair(Clone)"));
 		Assert.Null(Obj("DescriptionCanvas"));

@@ -137,6 +137,7 @@ public class MissionMapTests : Play
 		Assert.Equal(Obj("CurrentPlace3").transform.position, Obj("Blinker").transform.position);
 		Do("wait 0.1");
 		Assert.Equal("Mission 3:", Title());
+		Assert.Equal("false", PlayerPrefs.GetString("level3Clear"));
 
 		Do("touch 1770 610", "wait 0.1");
 		Assert.Equal("Mission 4:", Title());

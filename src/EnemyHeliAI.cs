@@ -34,8 +34,8 @@ public class EnemyHeliAI : MonoBehaviour {
 			}
 		}
 
-		// Fires only while within 1 unit of either target point, and the damage object is active
-		// only then.
+		// Fires only while within 1 unit of either target point: the fire effects, their sound and
+		// the damage object are on only then.
 		if((Vector3.Distance(transform.position,target1.transform.position)<1f || Vector3.Distance(transform.position,target2.transform.position)<1f) && !GameController.isGameOver) {
 					fireEffect1.SetActive (true);
 					fireEffect2.SetActive (true);
@@ -49,6 +49,10 @@ public class EnemyHeliAI : MonoBehaviour {
 					}
 		}
 		else{
+				fireEffect1.SetActive (false);
+				fireEffect2.SetActive (false);
+				fireEffect3.SetActive (false);
+				fireSound.GetComponent<AudioSource>().enabled=false;
 				healthDecreaser.SetActive(false);
 		}
 		// Checked last so game over always silences the fire sound, even if it was just enabled

@@ -168,9 +168,9 @@ public class EnemypetrolAI : MonoBehaviour {
 			if(gameObject.name=="SitStandEnemy" || isSitStandEnemy){
 
 				if(myTimer>0 && myTimer<4.4f){
-					GetComponent<Animation>()[mp40LookingAroundSquat.name].speed= 0.75f;
-						GetComponent<Animation>().CrossFade (mp40LookingAroundSquat.name,0.2f,PlayMode.StopAll);
 					if (mp40LookingAroundSquat) {
+						GetComponent<Animation>()[mp40LookingAroundSquat.name].speed= 0.75f;
+						GetComponent<Animation>().CrossFade (mp40LookingAroundSquat.name,0.2f,PlayMode.StopAll);
 						
 						// Only a squat clip with another name fires during the first phase; the
 						// named look-around clip stays quiet.

@@ -35,8 +35,8 @@ public class FlyHeliAtPath : MonoBehaviour {
 			}
 		
 
-		// Past the last point this index runs off the array end.
-		if(Vector3.Distance(transform.position,targetPoints[currentPoint].transform.position)<1){
+		// The index stops at the last point.
+		if(currentPoint < targetPoints.Length - 1 && Vector3.Distance(transform.position,targetPoints[currentPoint].transform.position)<1){
 			
 			currentPoint++;
 			

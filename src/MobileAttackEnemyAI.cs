@@ -131,10 +131,12 @@ public class MobileAttackEnemyAI : MonoBehaviour {
 
 		if(!isLinearPathFollow)
 		{
-			// Being hit while waiting picks a new point after 0.5 s.
+			// Being hit while waiting picks a new point 0.5 s after the hit, in place of the one
+			// already due.
 			if(GetComponent<Animation>().IsPlaying("HitFromFront") && !getInDestSelection) 
 			{
 				myFireEffect.SetActive(false);
+				CancelInvoke("SelectRandomAttackPoint");
 				Invoke("SelectRandomAttackPoint",0.5f);
 			}
 		}
@@ -143,7 +145,8 @@ public class MobileAttackEnemyAI : MonoBehaviour {
 			if(GetComponent<Animation>().IsPlaying("HitFromFront") && !getInDestSelectionSequential) 
 			{
 				myFireEffect.SetActive(false);
-				Invoke("SelectRandomAttackPoint",0.5f);
+				CancelInvoke("SelectLinearAttackPoint");
+				Invoke("SelectLinearAttackPoint",0.5f);
 			}
 		}
 
@@ -162,8 +165,7 @@ public class MobileAttackEnemyAI : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Visits points in order. At the end it resets the index but keeps currentDest, so with 3
-	/// points the order is 0,1,2,2,0.
+	/// Visits points in order, then starts again from the first: with 3 points 0,1,2,0.
 	/// </summary>
 	void SelectLinearAttackPoint()
 	{
@@ -175,7 +177,8 @@ public class MobileAttackEnemyAI : MonoBehaviour {
 		}
 		else
 		{
-			nextPoint=0;
+			currentDest=attackPoints[0].transform;
+			nextPoint=1;
 			getInDestSelectionSequential=true;
 		}
 	}

@@ -180,7 +180,8 @@ public class MobileAttackEnemyAI_TLC : MonoBehaviour {
 		}
 		else
 		{
-			nextPoint=0;
+			currentDest=attackPoints[0].transform;
+			nextPoint=1;
 			getInDestSelectionSequential=true;
 		}
 	}

@@ -10,8 +10,8 @@ public class PrisonerAI_TLC : MonoBehaviour {
 
 	public static bool isFollowPlayer;
 	/// <summary>
-	/// This flag is shared by all prisoners and starts true. PlayerInsideCell sets it as the player
-	/// enters and leaves.
+	/// This flag is shared by all prisoners and starts true in each scene. PlayerInsideCell sets it
+	/// as the player enters and leaves.
 	/// </summary>
 	public static bool isPlayerInsideCell=true;
 
@@ -46,6 +46,7 @@ public class PrisonerAI_TLC : MonoBehaviour {
 
 
 		isFollowPlayer=false;
+		isPlayerInsideCell=true;
 		playerLegs=GameObject.Find("PlayerLegs");
 
 		// Each of these has a 50% chance of slowing the clip to 0.9, so prisoners do not animate

@@ -247,6 +247,23 @@ public class OldLevelEnemyTests : Play
 		Assert.True(!On("HeliGun1") && GameController.PlayerHealth < 100);
 		for (int i = 0; i < 40 && !On("HeliGun1"); i++) Do("wait 0.5");
 		Assert.True(On("HeliHealthDecreaser") && Obj("HeliFire").GetComponent<AudioSource>().enabled);
+		Obj("EnemyHeli").transform.position += new Vector3(0, 0, 5);
+		Do("wait 0.1");
+		Assert.False(On("HeliGun1") || On("HeliHealthDecreaser") || Obj("HeliFire").GetComponent<AudioSource>().enabled);
+	}
+
+	[Fact]
+	public void ALinearRunnerHitAtItsPointGoesOnToItsNextPoint()
+	{
+		OldLevelTests.Level(9);
+		MobileAttackEnemyAI runner = Obj("Runner").GetComponent<MobileAttackEnemyAI>();
+		runner.isLinearPathFollow = true;
+		runner.attackPoints = new[] { Obj("RunnerCover1"), Obj("RunnerCover2"), Obj("SeePlayerPoint"), Obj("LeaderStage") };
+		Do("click M24_Gun Fire SitStandEnemy");
+		for (int i = 0; i < 60 && !Obj("Runner").GetComponent<Animation>().IsPlaying("Fire"); i++) Do("wait 0.1");
+		Obj("Runner").GetComponent<Animation>().Play("HitFromFront", PlayMode.StopAll);
+		Do("wait 1.5");
+		Assert.Equal(Obj("RunnerCover2").transform.position, Obj("Runner").GetComponent<NavMeshAgent>().destination);
 	}
 
 	[Fact]
@@ -287,8 +304,10 @@ public class OldLevelEnemyTests : Play
 		Assert.False(GameController.isGameOver || On("BaseCommanderInfo"));
 		for (int i = 0; i < 30 && !GameController.isGameOver; i++) Do("wait 0.5");
 		Assert.True(GameController.isMissionFailedUnKilled && On("BaseCommanderInfo"));
+		Obj("HeliPoint3").transform.position = Obj("Heli").transform.position;
 		Do("wait 4");
 		Assert.True(On("HeliShowingCamera") && On("MissionFailedMenu") && !On("DeathCamera"));
+		Assert.DoesNotContain(Engine.lines, l => l.StartsWith("[error]"));
 		Assert.Equal(" 1/7", Text("Mfailed_enemyKilled"));
 		Assert.Equal(130, PlayerPrefs.GetInt("TotalCash"));
 	}

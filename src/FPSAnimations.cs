@@ -136,7 +136,7 @@ public class FPSAnimations : MonoBehaviour
 		if (!_isFiring)
 		{
 			_playerRecoil.localPosition = Vector3.Lerp (_playerRecoil.localPosition, Vector3.zero, Time.deltaTime * 10);
-			_playerRoot.localRotation = Quaternion.Slerp (_playerRecoil.localRotation, Quaternion.identity, Time.deltaTime * 10);
+			_playerRoot.localRotation = Quaternion.Slerp (_playerRoot.localRotation, Quaternion.identity, Time.deltaTime * 10);
 
 			if (_currentRecoilAmmount > 0)
 				_currentRecoilAmmount -= Time.deltaTime * 10;
@@ -202,7 +202,7 @@ public class FPSAnimations : MonoBehaviour
 	/// </summary>
 	private void ResetMoving()
 	{
-		if (_motionAngle != 0 || _motionAngle != Mathf.PI)
+		if (_motionAngle != 0 && _motionAngle != Mathf.PI)
 		{
 			// Restarts the bob at 0 or PI. Sin is 0 at both, so motion resumes from neutral toward
 			// a random side.
@@ -274,7 +274,7 @@ public class FPSAnimations : MonoBehaviour
 		else
 		{
 			_cameraBreathTarget.localRotation = Quaternion.Slerp(_cameraBreathTarget.localRotation, Quaternion.identity, Time.deltaTime * 10);
-			_weaponBreathTarget.localRotation = Quaternion.Slerp(_cameraBreathTarget.localRotation, Quaternion.identity, Time.deltaTime * 10);
+			_weaponBreathTarget.localRotation = Quaternion.Slerp(_weaponBreathTarget.localRotation, Quaternion.identity, Time.deltaTime * 10);
 		}
 	}
 
@@ -310,7 +310,7 @@ public class FPSAnimations : MonoBehaviour
 			// Once the counter reaches _maxUpwardsRecoil, only sideways recoil is applied.
 			if (_currentRecoilAmmount < _maxUpwardsRecoil)
 			{
-				_endRotation = _playerRecoil.localRotation * Quaternion.Euler (new Vector3 (_recoilIntensity, Random.Range (_minSideWaysRecoil, _maxSideWaysRecoil), 0));
+				_endRotation = _playerRoot.localRotation * Quaternion.Euler (new Vector3 (_recoilIntensity, Random.Range (_minSideWaysRecoil, _maxSideWaysRecoil), 0));
 				_currentRecoilAmmount += Time.deltaTime * 10;
 			}
 			else
@@ -369,7 +369,7 @@ public class FPSAnimations : MonoBehaviour
 		while (_timer < 1)
 		{
 			_timer += (Time.deltaTime * _cameraHitAnimaiton._speedFactor);
-			_cameraHitAnimaiton._targetTransform.localRotation = Quaternion.Slerp(_startRotation,_endRotation, Time.deltaTime * _cameraHitAnimaiton._speedFactor);
+			_cameraHitAnimaiton._targetTransform.localRotation = Quaternion.Slerp(_startRotation,_endRotation, _timer);
 			yield return null;
 		}
 	}

@@ -25,9 +25,8 @@ public class FPSAudioManager : MonoBehaviour
 	/// <param name="_localClip">_local clip.</param>
 	public void playFootStepSound(AudioClip _localClip, float _volume)
 	{
-		// Source volume also scales one-shots still playing on this source.
-		_footStepsAudioSource.volume = _volume;
-		_footStepsAudioSource.PlayOneShot (_localClip);
+		// Each step keeps its own volume scale; the source volume is left as it is.
+		_footStepsAudioSource.PlayOneShot (_localClip, _volume);
 	}
 
 	/// <summary>

@@ -108,6 +108,7 @@ public class FPSWeapon : MonoBehaviour
     [SerializeField]    private bool _weaponActive;
     private bool _aiming = false;
     private bool _reloading;
+    private IEnumerator _bulletByBulletReload;
     [SerializeField]                                private bool _limitUpWardRecoil;
     [SerializeField]                                private bool _weaponKickBack;
     [Header("Weapon Muzzle Settings")]
@@ -278,9 +279,9 @@ public class FPSWeapon : MonoBehaviour
                 {
                     if (_spread != _baseSpreadCrouch)
                         _spread = Mathf.Lerp(_spread, _baseSpreadCrouch, (_firingTime > Time.time ? _spreadPerShot : _spreadWhenMoving) * Time.deltaTime);
-                    else if (_spread != _baseSpread)
-                        _spread = Mathf.Lerp(_spread, _baseSpreadCrouch, (_firingTime > Time.time ? _spreadPerShot : _spreadWhenMoving) * Time.deltaTime);
                 }
+                else if (_spread != _baseSpread)
+                    _spread = Mathf.Lerp(_spread, _baseSpread, (_firingTime > Time.time ? _spreadPerShot : _spreadWhenMoving) * Time.deltaTime);
             }
             else
             {
@@ -370,7 +371,7 @@ public class FPSWeapon : MonoBehaviour
          }
          else if (_reloading && _localWeaponReloadStyle == ReloadStyle.BulletByBullet && _localFPSControl._moveState != MoveStates.Running && _remaingingAmmoCount > 0 && _localInputManager.IsShootingNormal)
          {
-             StopCoroutine(ReloadBulletByBullet());
+             StopCoroutine(_bulletByBulletReload);
              StartCoroutine(StopReloadBulletByBullet());
              // The press is consumed so it does not also fire a shot on the next frame.
              _localInputManager.IsShootingNormal = false;
@@ -508,12 +509,11 @@ public class FPSWeapon : MonoBehaviour
     }
 
     /// <summary>
-    /// Each burst shot uses one round; shots are not stopped when the magazine runs out, the count
-    /// just stays at zero.
+    /// Each burst shot uses one round; the burst ends early when the magazine runs out.
     /// </summary>
     IEnumerator Burst()
     {
-        for (int _i = 0; _i < _burstCount; _i++)
+        for (int _i = 0; _i < _burstCount && _remaingingAmmoCount > 0; _i++)
         {
             FireOneShot();
             _firingTime = 0.1f + Time.time;
@@ -595,7 +595,7 @@ public class FPSWeapon : MonoBehaviour
         if (_localWeaponReloadStyle == ReloadStyle.Magzines)
             StartCoroutine(ReloadMagzine());
         else if (_localWeaponReloadStyle == ReloadStyle.BulletByBullet)
-            StartCoroutine(ReloadBulletByBullet());
+            StartCoroutine(_bulletByBulletReload = ReloadBulletByBullet());
     }
 
     /// <summary>

@@ -33,7 +33,9 @@ public class FPSWeaponManager : MonoBehaviour
         int localW = _currentSelectedWeapon;
         localW = localW + 1 > 4 ? 0 : _currentSelectedWeapon + 1;
         _weaponsInventory[_currentSelectedWeapon].Deselect();
+        _weaponicons[_currentSelectedWeapon].SetActive(false);
         _currentSelectedWeapon = localW;
+        _weaponicons[_currentSelectedWeapon].SetActive(true);
     }
 
     public void EnableWeapon()

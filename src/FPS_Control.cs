@@ -172,9 +172,8 @@ public class FPS_Control : MonoBehaviour
             localcapsuleCollider.height = 1.2f;
             localcapsuleCollider.center = new Vector3(0f, -0.4f, 0f);
            
-            // The blend factor uses fixedDeltaTime although this runs every frame, so the camera
-            // moves 8 × fixed step of the remaining distance per frame.
-            _playerCamera.transform.localPosition = Vector3.Lerp(_playerCamera.transform.localPosition, new Vector3(0f, 0.05f, 0f), Time.fixedDeltaTime * _smooth);
+            // The camera moves 8 × frame time of the remaining distance per frame.
+            _playerCamera.transform.localPosition = Vector3.Lerp(_playerCamera.transform.localPosition, new Vector3(0f, 0.05f, 0f), Time.deltaTime * _smooth);
             _localMouseController.UpdateWeaponCameraPosition();
         }
         else
@@ -182,7 +181,7 @@ public class FPS_Control : MonoBehaviour
             localcapsuleCollider.height = 2f;
             localcapsuleCollider.center = Vector3.zero;
           
-            _playerCamera.transform.localPosition = Vector3.Lerp(_playerCamera.transform.localPosition, new Vector3(0f, 0.8f, 0f), Time.fixedDeltaTime * _smooth);
+            _playerCamera.transform.localPosition = Vector3.Lerp(_playerCamera.transform.localPosition, new Vector3(0f, 0.8f, 0f), Time.deltaTime * _smooth);
             _localMouseController.UpdateWeaponCameraPosition();
         }
     }
@@ -348,7 +347,7 @@ public class FPS_Control : MonoBehaviour
         if (Physics.SphereCast(transform.position, localcapsuleCollider.radius * (1.0f - _shellOffset), Vector3.down, out hitInfo,
                                ((localcapsuleCollider.height / 2f) - localcapsuleCollider.radius) + _stickToGroundHelperDistance, Physics.AllLayers, QueryTriggerInteraction.Ignore))
         {
-            if (Mathf.Abs(Vector3.Angle(hitInfo.normal, Vector3.up)) > _slopeRate)
+            if (Mathf.Abs(Vector3.Angle(hitInfo.normal, Vector3.up)) < _slopeRate)
             {
                 localrigidbody.velocity = Vector3.ProjectOnPlane(localrigidbody.velocity, hitInfo.normal);
             }

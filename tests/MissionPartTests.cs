@@ -12,7 +12,7 @@ public class MissionPartTests : PlayerTests
 		for (int i = 0; i < 5 && GameController_TLC.enemyKillCounter < kills; i++)
 		{
 			Press("Aim");
-			Do("input Fire1 1", "wait 2.5", "input Fire1 0", "wait 0.2");
+			Bursts(4);
 			Press("Reload");
 			Do("wait 2");
 		}
@@ -84,7 +84,9 @@ public class MissionPartTests : PlayerTests
 		Mission(3);
 		Assert.True(On("BlackenedHouse") && !On("CleanHouse"));
 		NextWeapon(2);
-		Do("input Fire1 1", "wait 2.5", "input Fire1 0", "input Vertical -1", "wait 3.5", "input Vertical 0", "wait 0.2");
+		Press("Aim");
+		Bursts(6);
+		Do("input Vertical -1", "wait 3.5", "input Vertical 0", "wait 0.2");
 		Assert.True(On("Mission3Completer") && !On("!!!FPS Player") && On("Fader"));
 		Do("wait 3");
 		Assert.True(On("MissionCompleteCamera") && !On("EscapeHeli"));

@@ -132,9 +132,11 @@ public class MissionTests : PlayerTests
 		Press("Fire1");
 		Do("wait 0.4");
 		NextWeapon();
-		Do("input Fire1 1", "wait 2.5", "input Fire1 0", "wait 0.2");
+		Press("Aim");
+		Bursts(6);
 		Assert.Equal("4/4", Counter);
 		Assert.True(GameController_TLC.areaCleared && On("ArrowHead") && On("DistanceText"));
+		Do("wait 1");
 		Assert.True(On("FollowSound"));
 		Assert.False(On("MissionClearPanel"));
 

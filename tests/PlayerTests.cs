@@ -23,6 +23,12 @@ public class PlayerTests : Play
 		Do("input " + input + " 1", "wait " + hold, "input " + input + " 0");
 	}
 
+	// Holds the trigger in short bursts, so the recoil eases back between them.
+	protected static void Bursts(int count)
+	{
+		for (int i = 0; i < count; i++) Do("input Fire1 1", "wait 0.3", "input Fire1 0", "wait 0.4");
+	}
+
 	protected static GameObject Player { get { return Obj("!!!FPS Player"); } }
 	protected static string Ammo { get { return Text("AmmoText"); } }
 	protected static int Loaded() { return int.Parse(Ammo.Split('/')[0]); }
@@ -97,6 +103,21 @@ public class MovingTests : PlayerTests
 		Assert.True(Obj("MetalFloor").GetComponent<AudioSource>().enabled);
 		Do("input Vertical 1", "wait 5", "input Vertical 0");
 		Assert.False(Obj("MetalFloor").GetComponent<AudioSource>().enabled);
+	}
+
+	[Fact]
+	public void WalkingOffALedgeWithTheGroundCloseBelowHoldsBackTheFirstFall()
+	{
+		Mission();
+		GameObject ledge = Build.Obj("Ledge");
+		ledge.transform.position = new Vector3(0, 0.2f, 1.5f);
+		Build.Add<BoxCollider>(ledge).size = new Vector3(4, 0.4f, 3);
+		Player.transform.position = new Vector3(0, 1.45f, 1);
+		Do("wait 0.5", "input Vertical 1");
+		float top = Player.transform.position.y;
+		for (int i = 0; i < 60 && Player.transform.position.y > top - 0.001f; i++) Do("wait 0.03");
+		Do("wait 0.03");
+		Assert.True(Player.GetComponent<Rigidbody>().velocity.y > -2f);
 	}
 }
 
@@ -251,6 +272,20 @@ public class WeaponTests : PlayerTests
 		Assert.True(Obj("Line_top").transform.localPosition.y > still + 5f);
 		Do("input Fire1 0");
 	}
+
+	[Fact]
+	public void RecoilClimbsWhileFiringAndEasesBackAfter()
+	{
+		Mission();
+		NextWeapon(2);
+		Build.Set(Obj("Rifle").GetComponent<FPSWeapon>(), "_limitUpWardRecoil", true);
+		Do("input Fire1 1", "wait 0.3");
+		Assert.True(Obj("PlayerRoot").transform.localRotation.x < -0.006f);
+		Do("input Fire1 0", "wait 0.1");
+		Assert.True(Obj("PlayerRoot").transform.localRotation.x < -0.001f);
+		Do("wait 0.5");
+		Assert.True(Obj("PlayerRoot").transform.localRotation.x > -0.0005f);
+	}
 }
 
 public class HealthTests : PlayerTests
@@ -269,6 +304,20 @@ public class HealthTests : PlayerTests
 		Assert.Equal(0f, Obj("HealthBarFG").transform.localScale.x);
 		Assert.True(On("DeathCamera"));
 		Assert.False(On("Weapons") || On("GamePlayCanvas"));
+	}
+
+	[Fact]
+	public void AHitTurnsTheCameraByItsFullAmount()
+	{
+		Mission();
+		Do("click \"!!!FPS Player\" ApplyDemage 10");
+		float most = 0;
+		for (int i = 0; i < 9; i++)
+		{
+			Do("wait 0.03");
+			most = System.Math.Min(most, Obj("CameraHit").transform.localRotation.x);
+		}
+		Assert.True(most < -0.007f);
 	}
 
 	[Fact]

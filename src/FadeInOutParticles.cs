@@ -38,7 +38,7 @@ public class FadeInOutParticles : MonoBehaviour {
 		GetEffectSettingsComponent(this.transform);
 
 		// Requires an EffectSettings above this object; with none found, this line throws.
-		particles = (ParticleSystem[])effectSettings.GetComponentsInChildren<ParticleSystem>();
+		particles = effectSettings.GetComponentsInChildren<ParticleSystem>();
 		oldVisibleStat = effectSettings.IsVisible;
 
 

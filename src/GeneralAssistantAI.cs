@@ -18,7 +18,7 @@ public class GeneralAssistantAI : MonoBehaviour {
 
     void Start() {
         playDuckNblock();
-        myAgent = gameObject.GetComponent<NavMeshAgent>() as NavMeshAgent;
+        myAgent = gameObject.GetComponent<NavMeshAgent>();
         GetComponent<Animation>()[runAnim.name].speed = 0.85f;
         fpsPlayerGO = GameObject.Find("!!!FPS Player");
     }

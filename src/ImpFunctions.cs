@@ -113,7 +113,7 @@ public class ImpFunctions : MonoBehaviour
 			sliderMoved ();
 		}
 
-		healthText.GetComponent<Text>().text = "" + (int)(healthBar.GetComponent<RectTransform> ().localScale.x*(int)100.0f) + "%";
+		healthText.GetComponent<Text>().text = "" + (int)(healthBar.GetComponent<RectTransform> ().localScale.x*100) + "%";
 	}
 
 	void FirstFireDone()
@@ -230,7 +230,7 @@ public class ImpFunctions : MonoBehaviour
 	/// </summary>
 	public static float Round(float value, int digits)
 	{
-		float mult = Mathf.Pow(10.0f, (float)digits);
+		float mult = Mathf.Pow(10.0f, digits);
 		return Mathf.Round(value * mult) / mult;
 	}
 

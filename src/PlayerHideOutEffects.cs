@@ -20,7 +20,7 @@ public class PlayerHideOutEffects : MonoBehaviour {
 	}
 	void EffectProduction(){
 		if(GameController.isPause==false && GameController.isGameOver==false && GameController.isMissionComplete==false){
-			GameObject newEffect = (GameObject)Instantiate(AllEffects[0], effectPositions[Random.Range(0,effectPositions.Length)].transform.position ,effectPositions[0].transform.rotation);
+			Instantiate(AllEffects[0], effectPositions[Random.Range(0,effectPositions.Length)].transform.position ,effectPositions[0].transform.rotation);
 			// The next effect is only scheduled while the game runs, so a pause, game over or
 			// mission complete ends the chain for good.
 			Invoke("EffectProduction",Random.Range(minTimeInterval,maxTimeInterval));

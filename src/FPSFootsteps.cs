@@ -90,8 +90,7 @@ public class FPSFootsteps : MonoBehaviour
 				}
 			}
 
-			MoveStates _localMovementStates = _localState;
-			float _localVolume = volumeLevelToUse(_localSurfaceIndex, _localMovementStates);
+			float _localVolume = volumeLevelToUse(_localSurfaceIndex, _localState);
 			AudioClip _localAudioClip =  audioClipToPlay(_localSurfaceIndex);
 			_localAudioManager.playFootStepSound(_localAudioClip, _localVolume);
 

@@ -43,10 +43,9 @@ public class FlyHeliAtPath : MonoBehaviour {
 			
 		}
 
-		Vector3 forward2 = transform.forward;
 		RaycastHit hit;
 
-			if (Physics.Raycast (transform.position+new Vector3(0,0.3f,0), forward2, out hit)) {
+			if (Physics.Raycast (transform.position+new Vector3(0,0.3f,0), transform.forward, out hit)) {
 				Vector3 targetDir = hit.point-transform.position;
 				Vector3 reflectDir=Vector3.Reflect(targetDir,hit.normal);
 

@@ -745,8 +745,7 @@ public void TempGunChangerButton() {
 				
 			 
 			
-			RectTransform hTemp = healthBar.GetComponent<RectTransform>();
-			hTemp.localScale += new Vector3(0.166f,0,0);
+			healthBar.GetComponent<RectTransform>().localScale += new Vector3(0.166f,0,0);
 			
 			
 			PlayerPrefs.SetInt("TotalHealthKits",PlayerPrefs.GetInt("TotalHealthKits") - 1);

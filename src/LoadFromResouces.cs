@@ -7,8 +7,6 @@ public class LoadFromResouces : MonoBehaviour {
 
 	void Awake()
 	{
-		Renderer rend = this.gameObject.GetComponent<Renderer>();
-		
 		// The name is relative to a Resources folder. A missing asset leaves mainTexture null.
 		Mytexture = Resources.Load (nameOfTexture) as Texture;
 		GetComponent<Renderer> ().material.mainTexture = Mytexture;
